@@ -11,12 +11,6 @@ namespace tools
 {
     public partial class Form1 : Form
     {
-        public class UsbBootInfo
-        {
-            public string DriveLetter { get; set; }
-            public string FriendlyName { get; set; }
-        }
-
         private static Guid GUID_DEVINTERFACE_USBPRINT = new Guid("28D78FAD-5A12-11D1-AE5B-0000F803A8C2");
 
 

@@ -232,7 +232,7 @@ namespace tools
                     }
                 }
 
-                if (head_tmp == this.FONT_HEAD)
+                if (head_tmp == FONT_HEAD)
                 {
                     if (len_tmp == sys_op.file_len - data_off)
                     {
@@ -844,25 +844,6 @@ namespace tools
             }
         }
 
-        [DllImport("kernel32.dll")]
-        public static extern uint GetTickCount();
-
-        [DllImport("user32.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)]
-        extern static IntPtr GetDC(IntPtr hwnd);
-
-        [DllImport("gdi32.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)]
-        extern static int GetDeviceCaps(
-            IntPtr hdc, // handle to DC
-            int nIndex // index of capability
-            );
-
-        [DllImport("user32.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)]
-        extern static int ReleaseDC(
-            IntPtr hWnd, // handle to window
-            IntPtr hDC // handle to DC
-            );
-
-        const int LOGPIXELSX = 88;    /* Logical pixels/inch in X                 */
         /// <summary>
         /// 获取显示器缩放比例
         /// </summary>

@@ -996,7 +996,7 @@ namespace tools
         //限长数据过滤函数
         private void textBox_bt_pin_KeyPress(object sender, KeyPressEventArgs e)
         {
-            textBox_bt_pin_KeyPress(sender, e);
+            textBox_bt_pin_KeyPress_action(sender, e);
         }
 
         //限长数据过滤函数

@@ -10,7 +10,6 @@ namespace tools
 {
     using System;
     using System.Windows.Forms;
-    using comm;
 
     public partial class Form1 : Form
     {

@@ -802,5 +802,130 @@ namespace tools
             }
             this.button_write_inf.Enabled = true;
         }
+        private void button_read_cfg_Click_action()
+        {
+            byte[] get_cmd = new byte[11];
+            get_cmd[0] = 0x12; get_cmd[1] = 0xB9; get_cmd[2] = 0xA4; get_cmd[3] = 0xB3; get_cmd[4] = 0xCC;
+            get_cmd[5] = 0xC3; get_cmd[6] = 0xFC; get_cmd[7] = 0xC1; get_cmd[8] = 0xEE; get_cmd[9] = 0x50; get_cmd[10] = 0x52;
+            if (SerialVailedCheck() == 0)
+                return;
+            this.StripStatus_info.Text = Resources.read_config_start;
+            this.StripStatus_info.ForeColor = System.Drawing.Color.Black;
+            this.Refresh();
+            io.SkipAvailable();
+            io.Write(get_cmd, 0, 11, WRITE_TIME_OUT);
+            int nRead = io.Read(sys_op.file_bin, 0, 256, 6000);
+            sys_op.mode = "";
+            byte[] buf = sys_op.file_bin;
+            if (nRead < 256 || read_param_check(buf, 256) == -1)
+            {
+                this.StripStatus_info.Text = Resources.read_config_err;
+                this.StripStatus_info.ForeColor = System.Drawing.Color.Red;
+                return;
+            }
+            this.textBox_maxfeed.Text = ((UInt16)(buf[4] | (buf[5] << 8))).ToString();
+            this.comboBox_set_baud.SelectedIndex = buf[8];
+            this.comboBox_set_codepage.SelectedIndex = buf[9];
+            this.comboBox_set_interchar.SelectedIndex = buf[10];
+            this.comboBox_set_density.SelectedIndex = buf[11];
+            this.comboBox_set_flow.SelectedIndex = buf[12];
+            this.comboBox_bt_rate.SelectedIndex = buf[15];
+            this.comboBox_suffix.SelectedIndex = buf[17];
+            this.textBox_bt_name.Text = Encoding.Default.GetString(buf, 18, 18).TrimEnd('\0');
+            this.textBox_bt_pin.Text = Encoding.Default.GetString(buf, 36, 4).TrimEnd('\0');
+            this.textBox_cod.Text = Encoding.Default.GetString(buf, 40, 6).TrimEnd('\0');
+            this.textBox_standby_tm.Text = ((UInt16)(buf[64] | (buf[65] << 8))).ToString();
+            this.textBox_sleep_tm.Text = ((UInt16)(buf[66] | (buf[67] << 8))).ToString();
+            this.comboBox_speed.SelectedIndex = buf[68];
+            this.comboBox_usb.SelectedIndex = buf[69];
+            this.radioButton_mulcode.Checked = (buf[88] == 1);
+            this.radioButton_sbcs.Checked = (buf[88] != 1);
+            if (buf[88] == 1)
+                this.comboBox_encoding.SelectedIndex = buf[89];
+            else
+                this.comboBox_sbcs_encoding.SelectedIndex = buf[89];
+            this.comboBox_protocol.SelectedIndex = buf[90];
+            this.comboBox_paper.SelectedIndex = buf[91];
+            /* fonttype index n is stored as (n, 1) for n = 1, 2 and as (n, 0) otherwise */
+            this.comboBox_fonttype.SelectedIndex = (buf[93] == ((buf[92] == 1 || buf[92] == 2) ? 1 : 0)) ? buf[92] : -1;
+            this.comboBox_doublemode.SelectedIndex = buf[94];
+            this.textBox_maxdots.Text = ((UInt16)(buf[96] | (buf[97] << 8))).ToString();
+            this.comboBox_volume.SelectedIndex = buf[108];
+            this.textBox_line_height.Text = buf[118].ToString();
+            this.comboBox_platen_action.SelectedIndex = buf[119];
+            this.comboBox_Excessive_Top_Margin.SelectedIndex = buf[120];
+            this.comboBox_Excessive_Bottom_Margin.SelectedIndex = buf[121];
+            this.comboBox_Line_Spacing.SelectedIndex = buf[122];
+            this.comboBox_Line_Feeds.SelectedIndex = buf[123];
+            this.comboBox_Barcode_Height.SelectedIndex = buf[124];
+            this.textBox_start_x.Text = ((UInt16)(buf[142] | (buf[143] << 8))).ToString();
+            this.StripStatus_info.Text = Resources.read_config_ok;
+            this.StripStatus_info.ForeColor = System.Drawing.Color.Green;
+            if (this.groupBox_tabpage_info.Enabled)
+            {
+                get_cmd[9] = 0x49;
+                io.SkipAvailable();
+                io.Write(get_cmd, 0, 11, WRITE_TIME_OUT);
+                nRead = io.Read(buf, 0, 96, 6000);
+                UInt16 rd_cksum = 0;
+                for (int i = 0; i < 94; i++)
+                    rd_cksum += buf[i];
+                if (nRead < 96 || (UInt32)(buf[0] | (buf[1] << 8) | (buf[2] << 16) | (buf[3] << 24)) != INF_HEAD
+                    || rd_cksum != (UInt16)(buf[94] | (buf[95] << 8)))
+                {
+                    this.StripStatus_info.Text = Resources.read_info_err;
+                    this.StripStatus_info.ForeColor = System.Drawing.Color.Red;
+                    return;
+                }
+                this.textBox_printer_sn.Text = (Encoding.Default.GetString(buf, 4, 16) + Encoding.Default.GetString(buf, 64, 16)).Replace("\0", "");
+                this.textBox_printer_name.Text = Encoding.Default.GetString(buf, 36, 16).TrimEnd('\0');
+            }
+        }
+        private void pass_config_write_info(byte[] buf, UInt16 count)
+        {
+            UInt16 rd_cksum = 0;
+            for (int i = 0; i < 94; i++)
+                rd_cksum += buf[i];
+            if ((UInt32)(buf[0] | (buf[1] << 8) | (buf[2] << 16) | (buf[3] << 24)) != INF_HEAD
+                || rd_cksum != (UInt16)(buf[94] | (buf[95] << 8)))
+            {
+                this.StripStatus_info.Text = Resources.write_config_read_info_err;
+                this.StripStatus_info.ForeColor = System.Drawing.Color.Red;
+                return;
+            }
+            byte[] reset_cmd = { 0x12, 0xB9, 0xA4, 0xB3, 0xCC, 0xC3, 0xFC, 0xC1, 0xEE, 0x49, 0x57 };
+            if (this.textBox_printer_sn.Text != "")
+            {
+                /* SN: first 16 bytes at 4, the rest at 64 */
+                byte[] result = Encoding.Default.GetBytes(this.textBox_printer_sn.Text);
+                for (int i = 0; i < 16; i++)
+                {
+                    buf[4 + i] = (i < result.Length) ? result[i] : (byte)0;
+                    buf[64 + i] = (16 + i < result.Length) ? result[16 + i] : (byte)0;
+                }
+            }
+            if (this.textBox_printer_name.Text != "")
+            {
+                byte[] result = Encoding.Default.GetBytes(this.textBox_printer_name.Text);
+                for (int i = 0; i < 16; i++)
+                    buf[36 + i] = (i < result.Length) ? result[i] : (byte)0;
+            }
+            rd_cksum = 0;
+            for (int i = 0; i < 94; i++)
+                rd_cksum += buf[i];
+            buf[94] = (byte)((rd_cksum >> 0) & 0xFF);
+            buf[95] = (byte)((rd_cksum >> 8) & 0xFF);
+            try
+            {
+                io.Write(reset_cmd, 0, 11, WRITE_TIME_OUT);
+                io.Write(buf, 0, 96, WRITE_TIME_OUT);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            this.StripStatus_info.Text = Resources.write_info_ok;
+            this.StripStatus_info.ForeColor = System.Drawing.Color.Green;
+        }
     }
 }

@@ -9,7 +9,6 @@ using firmware_update;
 using Microsoft.Win32.SafeHandles;
 using System.Drawing.Imaging;
 using System.ComponentModel.Composition.Primitives;
-using SYSTEM_IMF_P;
 
 namespace tools
 {

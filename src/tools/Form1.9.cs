@@ -8,8 +8,6 @@ using System.IO.Ports;
 using System.Resources;
 using System.Timers;
 
-using TimerApp;
-using TimerApplication;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 

@@ -411,10 +411,6 @@ namespace tools
         private Label label_ip1;
         #endregion
 
-        public Form1()
-        {
-            InitializeComponent();
-        }
         #region HID_USER_INF
 
         private string usb_mass="";
@@ -494,7 +490,6 @@ namespace tools
 
 
         #endregion
-        public NativeIOHelper io;
         private void button_add_Click_action()
         {
             openFileDialog_bitmap.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyComputer); //初始显示路径

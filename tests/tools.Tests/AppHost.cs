@@ -1,0 +1,76 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace tools.Tests
+{
+    /// <summary>Runs the program as Program.Main does, on its own UI thread, and reaches its controls.</summary>
+    public sealed class AppHost : IDisposable
+    {
+        static readonly Assembly App = typeof(tools.Form1).Assembly;
+        readonly Thread thread;
+        public Form1 Form { get; private set; }
+        /// <summary>What the program wrote to the console.</summary>
+        public readonly System.IO.StringWriter Log = new System.IO.StringWriter();
+        public Exception Crash { get; private set; }
+
+        public AppHost()
+        {
+            Console.SetOut(Log);
+            thread = new Thread(() =>
+            {
+                try { App.GetType("tools.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null); }
+                catch (Exception ex) { Crash = ex; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            Form = WaitFor(() => Application.OpenForms.OfType<Form1>().FirstOrDefault(f => f.Visible && f.IsHandleCreated), 30000);
+            Ui(() => Application.DoEvents());
+        }
+
+        /// <summary>Runs f on the UI thread.</summary>
+        public T Ui<T>(Func<T> f)
+        {
+            if (!Form.IsHandleCreated) throw new Exception("the window is gone; program log: " + Log);
+            return (T)Form.Invoke(f);
+        }
+        public void Ui(Action a) => Form.Invoke(a);
+
+        public T Get<T>(string name) where T : class =>
+            (T)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
+
+        public string Text(string name) => Ui(() => (string)((dynamic)Get<object>(name)).Text);
+        public void SetText(string name, string text) => Ui(() => { ((dynamic)Get<object>(name)).Text = text; });
+        public void Click(string name) => Ui(() => Get<Button>(name).PerformClick());
+        public string Status => Ui(() => Get<ToolStripStatusLabel>("StripStatus_info").Text);
+
+        /// <summary>A string of the program's Properties/Resources in the current UI culture.</summary>
+        public static string Res(string key) => new System.Resources.ResourceManager("tools.Properties.Resources", App).GetString(key);
+
+        public T WaitFor<T>(Func<T> probe, int ms = 10000) where T : class
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                if (Crash != null) throw new Exception("program stopped", Crash);
+                T v = probe();
+                if (v != null) return v;
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException("waited " + ms + " ms; program log: " + Log);
+        }
+
+        public void Dispose()
+        {
+            try { Ui(() => Form.Close()); } catch (Exception) { }
+            thread.Join(10000);
+        }
+    }
+
+    [CollectionDefinition("program", DisableParallelization = true)]
+    public class ProgramCollection { }
+}
