@@ -46,6 +46,24 @@ namespace tools.Tests
         public string Text(string name) => Ui(() => (string)((dynamic)Get<object>(name)).Text);
         public void SetText(string name, string text) => Ui(() => { ((dynamic)Get<object>(name)).Text = text; });
         public void Click(string name) => Ui(() => Get<Button>(name).PerformClick());
+        /// <summary>Clicks without waiting, for a click that opens a dialog; then use Dialog or EndClick.</summary>
+        public IAsyncResult ClickAsync(string name) => Form.BeginInvoke(new Action(() => Get<Button>(name).PerformClick()));
+        public void EndClick(IAsyncResult r) => Form.EndInvoke(r);
+
+        /// <summary>Waits for a dialog over the main window (a message box, a file dialog), returns its
+        /// caption and message, and closes it (or lets act fill and close it).</summary>
+        public string Dialog(Action<Form> act = null, int ms = 10000)
+        {
+            Form d = WaitFor(() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f != Form && f.Visible), ms);
+            return Ui(() =>
+            {
+                string message = string.Join(" ", d.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(d)).Where(v => !string.IsNullOrEmpty(v)));
+                if (act != null) act(d); else d.Close();
+                return d.Text + "|" + message;
+            });
+        }
+
         public string Status => Ui(() => Get<ToolStripStatusLabel>("StripStatus_info").Text);
 
         /// <summary>A string of the program's Properties/Resources in the current UI culture.</summary>
