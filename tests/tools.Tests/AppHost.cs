@@ -29,6 +29,8 @@ namespace tools.Tests
             thread.IsBackground = true;
             thread.Start();
             Form = WaitFor(() => Application.OpenForms.OfType<Form1>().FirstOrDefault(f => f.Visible && f.IsHandleCreated), 30000);
+            // the window takes the focus (and its first control with it) once it is activated
+            WaitFor(() => Ui(() => Form.ContainsFocus) ? Form : null);
             Ui(() => Application.DoEvents());
         }
 
@@ -45,9 +47,17 @@ namespace tools.Tests
 
         public string Text(string name) => Ui(() => (string)((dynamic)Get<object>(name)).Text);
         public void SetText(string name, string text) => Ui(() => { ((dynamic)Get<object>(name)).Text = text; });
-        public void Click(string name) => Ui(() => Get<Button>(name).PerformClick());
+        /// <summary>Clicks a button, first bringing up the tab page it stands on, as a user does.</summary>
+        public void Click(string name) => Ui(() => Show(Get<Button>(name)).PerformClick());
+
+        T Show<T>(T c) where T : Control
+        {
+            for (Control p = c; p != null; p = p.Parent)
+                if (p is TabPage page) ((TabControl)page.Parent).SelectedTab = page;
+            return c;
+        }
         /// <summary>Clicks without waiting, for a click that opens a dialog; then use Dialog or EndClick.</summary>
-        public IAsyncResult ClickAsync(string name) => Form.BeginInvoke(new Action(() => Get<Button>(name).PerformClick()));
+        public IAsyncResult ClickAsync(string name) => Form.BeginInvoke(new Action(() => Show(Get<Button>(name)).PerformClick()));
         public void EndClick(IAsyncResult r) => Form.EndInvoke(r);
 
         /// <summary>Waits for a dialog over the main window (a message box, a file dialog), returns its
@@ -63,6 +73,22 @@ namespace tools.Tests
                 return d.Text + "|" + message;
             });
         }
+
+        /// <summary>Types keys into an empty box as a user does (each key through the box's KeyPress
+        /// handlers, kept unless one handles it) and returns its text.</summary>
+        public string Type(string box, string keys) => Ui(() =>
+        {
+            var t = Get<TextBox>(box);
+            t.Text = "";
+            var onKeyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (char c in keys)
+            {
+                var e = new KeyPressEventArgs(c);
+                onKeyPress.Invoke(t, new object[] { e });
+                if (!e.Handled) t.Text += c;
+            }
+            return t.Text;
+        });
 
         public string Status => Ui(() => Get<ToolStripStatusLabel>("StripStatus_info").Text);
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -38,6 +39,28 @@ namespace tools.Tests
                 printer.Dispose();
                 Assert.Contains(AppHost.Res("tcp_disconnect"), app.Dialog(ms: 15000));
                 Assert.Equal(AppHost.Res("label_connect_disconnect"), app.Text("label_connect"));
+            }
+        }
+
+        [Fact]
+        public void Com_lists_the_port_on_drop_down_and_connects()
+        {
+            using (var app = new AppHost())
+            {
+                app.Ui(() => app.Get<RadioButton>("radioButton_com").Checked = true);
+                using (var printer = new PrinterStandIn("/dev/ttyUSB9"))
+                {
+                    var port = app.Get<ComboBox>("comboBox_port");
+                    app.Ui(() => typeof(ComboBox).GetMethod("OnDropDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(port, new object[] { System.EventArgs.Empty }));
+                    Assert.Contains("/dev/ttyUSB9", app.Ui(() => port.Items.Cast<object>().Select(i => i.ToString()).ToArray()));
+                    app.Ui(() => { port.Text = "/dev/ttyUSB9"; app.Get<ComboBox>("comboBox_rate").Text = "115200"; });
+                    app.Click("button_connect");
+                    Assert.Equal(AppHost.Res("label_connect_connect"), app.Text("label_connect"));
+                    app.Click("button_read_cfg");
+                    Assert.Equal(AppHost.Res("read_config_ok"), app.Status);
+                    app.Click("button_connect");
+                    Assert.Equal(AppHost.Res("label_connect_disconnect"), app.Text("label_connect"));
+                }
             }
         }
 
