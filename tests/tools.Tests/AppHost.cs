@@ -28,9 +28,11 @@ namespace tools.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
-            Form = WaitFor(() => Application.OpenForms.OfType<Form1>().FirstOrDefault(f => f.Visible && f.IsHandleCreated), 30000);
-            // the window takes the focus (and its first control with it) once it is activated
-            WaitFor(() => Ui(() => Form.ContainsFocus) ? Form : null);
+            // Mono shows the window before Form1_Load has run; Load ends by setting sys_op.port_open
+            var sysOp = typeof(Form1).GetField("sys_op", BindingFlags.Instance | BindingFlags.NonPublic);
+            var portOpen = sysOp.FieldType.GetField("port_open");
+            Form = WaitFor(() => Application.OpenForms.OfType<Form1>().FirstOrDefault(f => f.Visible && f.IsHandleCreated
+                && portOpen.GetValue(sysOp.GetValue(f)) != null), 30000);
             Ui(() => Application.DoEvents());
         }
 
