@@ -55,6 +55,20 @@ namespace tools.Tests
         }
 
         [Fact]
+        public void NativeIOHelper_other_ports_and_usb_storage_report_what_is_there()
+        {
+            // this machine has no parallel port, no spooler and no USB storage device
+            var io = new NativeIOHelper();
+            Assert.False(io.OpenLpt("LPT9"));
+            Assert.False(io.OpenPrn("Shared printer"));
+            Assert.Equal(-1, io.Write(new byte[1], 0, 1, 100));
+            Assert.Null(NativeIOHelper.EnumPrn());
+            Assert.Null(NativeIOHelper.EnumNet());
+            Assert.Equal(System.IO.Directory.GetFiles("/dev", "lp*").Length, NativeIOHelper.EnumLpt()?.Length ?? 0);
+            Assert.Empty(UsbDevice.GetUsbStorageDevices());
+        }
+
+        [Fact]
         public void TcpClientWrapper_raises_OnDisconnected_when_the_peer_closes()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
