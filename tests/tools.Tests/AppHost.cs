@@ -28,7 +28,8 @@ namespace tools.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
-            Form = WaitFor(() => Application.OpenForms.OfType<Form1>().FirstOrDefault(f => f.Visible && f.IsHandleCreated), 30000);
+            // Mono shows the form before Load has run; InvokeRequired turns true once it has, and Ui then runs on the UI thread
+            Form = WaitFor(() => Application.OpenForms.OfType<Form1>().FirstOrDefault(f => f.Visible && f.IsHandleCreated && f.InvokeRequired), 30000);
             Ui(() => Application.DoEvents());
         }
 
