@@ -32,7 +32,7 @@ namespace tools.Tests
             var sysOp = typeof(Form1).GetField("sys_op", BindingFlags.Instance | BindingFlags.NonPublic);
             var portOpen = sysOp.FieldType.GetField("port_open");
             Form = WaitFor(() => Application.OpenForms.OfType<Form1>().FirstOrDefault(f => f.Visible && f.IsHandleCreated
-                && portOpen.GetValue(sysOp.GetValue(f)) != null), 30000);
+                && f.InvokeRequired && portOpen.GetValue(sysOp.GetValue(f)) != null), 30000);
             Ui(() => Application.DoEvents());
         }
 
