@@ -540,6 +540,25 @@ namespace tools
                         }
 
                     }
+                    else
+                    {
+                        this.Invoke(new EventHandler((sender, e) =>
+                        {
+                            button_update.Enabled = true;
+                            button_open_program.Enabled = true;
+                            button_open_font.Enabled = true;
+                            button_font_dw.Enabled = true;
+                            button_usb_program.Enabled = true;
+                            button_usb_update.Enabled = true;
+                            button_factory_update.Enabled = true;
+                            button_factory_program_open.Enabled = true;
+                        }));
+                        sys_op.state = "";
+                        sys_op.mode = "";
+                        sys_op.retry = 0;
+                        StripStatus_info.Text = "Program Download OK";
+                        StripStatus_info.ForeColor = Color.Green;
+                    }
                     Application.DoEvents();
                     if(SerialVailedCheck() == 0)
                     {
