@@ -552,7 +552,7 @@ namespace tools
                             if (read_size == file_len)
                             {
 
-                                string savepath = this.textBox_save_path.Text + "\\dump_file" + time_str + "_" + Convert.ToString(nth)+".dat";
+                                string savepath = this.textBox_save_path.Text + Path.DirectorySeparatorChar + "dump_file" + time_str + "_" + Convert.ToString(nth)+".dat";
                                 if (File.Exists(savepath) == true)
                                 {
                                     File.Delete(savepath); //保存记录用
