@@ -348,7 +348,7 @@ namespace tools
                     }
                     else
                     {
-                        textBox_program.Text = "";
+                        textBox_factory_program.Text = "";
                         StripStatus_info.Text = "Program file is invalid";
                         StripStatus_info.ForeColor = Color.Red;
                         MessageBox.Show("Program file is invalid!", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -356,7 +356,7 @@ namespace tools
                 }
                 else
                 {
-                    textBox_program.Text = "";
+                    textBox_factory_program.Text = "";
                     StripStatus_info.Text = "Program file is invalid";
                     StripStatus_info.ForeColor = Color.Red;
                 }
