@@ -187,6 +187,7 @@ namespace PrinterStandIn
         const int YftIdleMs = 1000;          // a .yft stream has ended when nothing came for this long
         const int MaxCommand = 16 * 1024 * 1024;
         public static int RawIdleMs = 300;   // a raw print job has ended when nothing came for this long
+        public static long LoseAck = -1;     // the pack number whose first ack is lost (--lose-ack)
 
         readonly Printer p;
         readonly ILink link;
@@ -954,8 +955,12 @@ namespace PrinterStandIn
             ushort asum = Printer.Sum16(ack, 0, 10);
             ack[10] = (byte)asum;
             ack[11] = (byte)(asum >> 8);
-            Send(ack);
-            Cmd(string.Format("{0} pack {1} count {2} ok{3}", Kind, num, count, repeat ? " (repeat)" : ""));
+            bool lost = num == LoseAck;
+            if (lost)
+                LoseAck = -1;
+            else
+                Send(ack);
+            Cmd(string.Format("{0} pack {1} count {2} ok{3}", Kind, num, count, repeat ? " (repeat)" : lost ? " (ack lost)" : ""));
             if (count < packData)
             {
                 byte[] data = packBytes.ToArray();

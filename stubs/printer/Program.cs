@@ -4,7 +4,9 @@
  * connections at once, one shared printer state) and, with --pty, also on a pseudo-terminal whose
  * slave is linked at a serial-port path; it writes one line to standard output per command taken.
  *
- *   mono printer.exe [--ip 127.0.0.1] [--port 9100] [--pty /dev/ttyUSB9] [--jobs DIR] [--idle MS]
+ *   mono printer.exe [--ip 127.0.0.1] [--port 9100] [--pty /dev/ttyUSB9] [--jobs DIR] [--idle MS] [--lose-ack N]
+ *
+ * --lose-ack N drops the ack of the first pack numbered N once, as a noisy line would.
  */
 using System;
 using System.Collections.Generic;
@@ -20,7 +22,7 @@ namespace PrinterStandIn
 {
     static class Program
     {
-        const string Usage = "usage: mono printer.exe [--ip ADDR] [--port N] [--pty PATH] [--jobs DIR] [--idle MS]";
+        const string Usage = "usage: mono printer.exe [--ip ADDR] [--port N] [--pty PATH] [--jobs DIR] [--idle MS] [--lose-ack N]";
         static readonly Printer printer = new Printer();
         static readonly List<Session> sessions = new List<Session>();
         static string ptyPath;
@@ -40,6 +42,7 @@ namespace PrinterStandIn
                     case "--pty": ptyPath = value; break;
                     case "--jobs": printer.JobsDir = value == null ? null : Path.GetFullPath(value); break;
                     case "--idle": Session.RawIdleMs = int.TryParse(value, out int ms) ? ms : -1; break;
+                    case "--lose-ack": Session.LoseAck = uint.TryParse(value, out uint pack) ? (long)pack : -1; break;
                     case "-h":
                     case "--help": Console.WriteLine(Usage); return 0;
                     default: Console.Error.WriteLine("printer: unknown option " + args[i] + "\n" + Usage); return 2;

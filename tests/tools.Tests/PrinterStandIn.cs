@@ -13,10 +13,10 @@ namespace tools.Tests
         readonly Process process;
         readonly List<string> lines = new List<string>();
 
-        public PrinterStandIn(string pty = null)
+        public PrinterStandIn(string pty = null, string options = "")
         {
             string exe = Path.Combine(Path.GetDirectoryName(typeof(PrinterStandIn).Assembly.Location), "printer.exe");
-            process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"" + (pty != null ? " --pty " + pty : ""))
+            process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + options + (pty != null ? " --pty " + pty : ""))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
