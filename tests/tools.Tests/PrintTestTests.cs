@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -50,22 +51,17 @@ namespace tools.Tests
             using (var app = new AppHost())
             {
                 ConnectionTests.ConnectTcp(app);
-                string dir = Directory.CreateDirectory(Path.Combine(Files.Dir, "dumps")).FullName;
+                // the folder browser starts at the desktop; the dump folder is picked under Personal (home)
+                string dir = Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "tools-tests-dumps")).FullName;
                 foreach (string f in Directory.GetFiles(dir))
                     File.Delete(f);
                 var click = app.ClickAsync("button_select_path");
                 app.Dialog(f =>
                 {
                     var tree = f.Controls.OfType<TreeView>().First();
-                    TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "My Computer");
-                    node.Expand();
-                    node = node.Nodes[0];
-                    foreach (string part in dir.Split('/').Skip(1))
-                    {
-                        node.Expand();
-                        node = node.Nodes.Cast<TreeNode>().First(n => n.Text == part);
-                    }
-                    tree.SelectedNode = node;
+                    TreeNode home = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Personal");
+                    home.Expand();
+                    tree.SelectedNode = home.Nodes.Cast<TreeNode>().First(n => n.Text == "tools-tests-dumps");
                     f.AcceptButton.PerformClick();
                 });
                 app.EndClick(click);
@@ -81,6 +77,7 @@ namespace tools.Tests
                 printer.WaitLog("dump delete: 2 files deleted");
                 app.Click("button_into_dump_mode");
                 printer.WaitLog("dump mode 1");
+                Directory.Delete(dir, true);
             }
         }
     }
