@@ -36,7 +36,7 @@ namespace tools.Tests
                 printer.WaitLog("nv bitmap print n=4 m=2");
             }
         }
-    
+
         [Fact]
         public void Logo_is_opened_downloaded_saved_and_printed()
         {
