@@ -20,6 +20,8 @@ namespace tools.Tests
         public AppHost()
         {
             Console.SetOut(Log);
+            // Mono's file dialog falls back to the desktop folder and stops on a notice when it is missing
+            System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             thread = new Thread(() =>
             {
                 try { App.GetType("tools.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null); }
