@@ -175,7 +175,7 @@ namespace tools
             byte[] op = new byte[]
             {
                 0x12, 0xB9, 0xA4, 0xB3, 0xCC, 0xC3, 0xFC, 0xC1, 0xEE, 0x50,
-                0x47, 6, 2
+                0x47, 4, 2
             };
 
             comboBox_bm_setting.SelectedIndex = 0;
@@ -266,7 +266,7 @@ namespace tools
             {
                
                 0x12,  0xB9,  0xA4,  0xB3,  0xCC,  0xC3,  0xFC,  0xC1,  0xEE,  0x50,
-                0x55,  6,    2,       0x00,       0x00
+                0x55,  4,    2,       0x00,       0x00
             };
 
             param = (ushort)comboBox_bm_setting.SelectedIndex;

@@ -118,7 +118,7 @@ namespace PrinterStandIn
             { Key(3, 0), 203 },                                   // dpi
             { Key(1, 2), 8 },                                     // print offset, dots (1.0 mm)
             { Key(2, 2), unchecked((ushort)(short)-16) },         // tear offset, dots (-2.0 mm)
-            { Key(3, 2), 0 }, { Key(5, 2), 30 }, { Key(6, 2), 0 }, { Key(7, 2), 0 },  // font, line height, paper, char space
+            { Key(3, 2), 0 }, { Key(4, 2), 0 }, { Key(5, 2), 30 }, { Key(6, 2), 0 }, { Key(7, 2), 0 },  // font, black mark, line height, paper, char space
             { Key(0, 5), 0 }, { Key(1, 5), 0 }, { Key(2, 5), 1 }, { Key(3, 5), 1 }, { Key(4, 5), 1 },  // margins, ratios
         };
 

@@ -107,8 +107,10 @@ namespace tools.Tests
                 WriteRead(app, printer, "comboBox_font_en_type", "button_font_en_write", "button_font_en_read", 4, "put parameter id=3 group=2 value=4");
                 WriteRead(app, printer, "textBox_param_line_heigh", "button_line_heigh_write", "button_line_heigh_read", "40", "put parameter id=5 group=2 value=40");
                 WriteRead(app, printer, "comboBox_param_papertype", "button_param_papertype_write", "button_param_papertype_read", 2, "put parameter id=6 group=2 value=2");
-                WriteRead(app, printer, "comboBox_bm_setting", "button_bm_setting_write", "button_bm_setting_read", 1, "put parameter id=6 group=2 value=1");
+                WriteRead(app, printer, "comboBox_bm_setting", "button_bm_setting_write", "button_bm_setting_read", 1, "put parameter id=4 group=2 value=1");
                 Assert.Equal(AppHost.Res("read_param_ok"), app.Status);
+                app.Click("button_param_papertype_read");   // the black-mark setting leaves the paper type as it was
+                Assert.Equal(2, Picked(app, "comboBox_param_papertype"));
             }
         }
 
