@@ -479,7 +479,12 @@ namespace tools
                         StripStatus_info.Text =Properties.Resources.read_param_ok;
                         StripStatus_info.ForeColor = Color.Green;
 
-                        float.TryParse(textBox_print_offset.Text, out print_offset);
+                        if (!float.TryParse(textBox_print_offset.Text, out print_offset))
+                        {
+                            StripStatus_info.Text = Properties.Resources.write_param_err;
+                            StripStatus_info.ForeColor = Color.Red;
+                            return;
+                        }
                         tear_offset = (Int16)(print_offset * dpi / 25.4);
 
                         byte[] buf = { 0x12, 0xB9, 0xA4, 0xB3, 0xCC, 0xC3, 0xFC, 0xC1, 0xEE, 0x50, 0x55, 0x01, 0x02, 0x00, 0x00 };
@@ -678,7 +683,12 @@ namespace tools
                         StripStatus_info.Text = Properties.Resources.read_param_ok;
                         StripStatus_info.ForeColor = Color.Green;
 
-                        float.TryParse(textBox_tear_offset.Text, out print_offset);
+                        if (!float.TryParse(textBox_tear_offset.Text, out print_offset))
+                        {
+                            StripStatus_info.Text = Properties.Resources.write_param_err;
+                            StripStatus_info.ForeColor = Color.Red;
+                            return;
+                        }
                         tear_offset = (Int16)(print_offset * dpi / 25.4);
 
                         byte[] buf = { 0x12, 0xB9, 0xA4, 0xB3, 0xCC, 0xC3, 0xFC, 0xC1, 0xEE, 0x50, 0x55, 0x02, 0x02, 0x00, 0x00 };
@@ -817,7 +827,12 @@ namespace tools
             }
             UInt16 char_space = 0;
             byte[] buf = { 0x12, 0xB9, 0xA4, 0xB3, 0xCC, 0xC3, 0xFC, 0xC1, 0xEE, 0x50, 0x55, 0x07, 0x02, 0x00, 0x00 };
-            UInt16.TryParse(textBox_param_charspace.Text, out char_space);
+            if (!UInt16.TryParse(textBox_param_charspace.Text, out char_space))
+            {
+                StripStatus_info.Text = Properties.Resources.write_param_err;
+                StripStatus_info.ForeColor = Color.Red;
+                return;
+            }
             buf[13] = (byte)(char_space & 0xff);
             buf[14] = (byte)((char_space >> 8) & 0xff);
             try

@@ -27,7 +27,12 @@ namespace tools
                 0x55,  0x05,  2,        0x00,       0x00
             };
 
-            ushort.TryParse(textBox_param_line_heigh.Text, out param);
+            if (!ushort.TryParse(textBox_param_line_heigh.Text, out param))
+            {
+                StripStatus_info.Text = Properties.Resources.write_param_err;
+                StripStatus_info.ForeColor = Color.Red;
+                return;
+            }
 
             op[13] = (byte)(param);
             op[14] = (byte)(param >> 8);

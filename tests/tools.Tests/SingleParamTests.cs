@@ -115,6 +115,25 @@ namespace tools.Tests
         }
 
         [Fact]
+        public void Offsets_and_character_spacing_that_are_not_numbers_are_not_written()
+        {
+            using (var printer = new PrinterStandIn())
+            using (var app = Start("tabPage_single_param"))
+            {
+                foreach (var (box, write, keys) in new[] { ("textBox_print_offset", "button_print_offset_write", "-"),
+                    ("textBox_tear_offset", "button_tear_offset_write", "-"), ("textBox_param_charspace", "button_param_charspace_write", "70000") })
+                {
+                    Assert.Equal(keys, app.Type(box, keys));
+                    app.Click(write);
+                    Assert.Equal(AppHost.Res("write_param_err"), app.Status);
+                }
+                app.Click("button_param_charspace_read");   // the stand-in takes a connection's commands in order
+                printer.WaitLog("get parameter id=7 group=2");
+                Assert.DoesNotContain(printer.Lines, l => l.StartsWith("put parameter"));
+            }
+        }
+
+        [Fact]
         public void Margin_barcode_and_line_ratios_are_written_and_read()
         {
             using (var printer = new PrinterStandIn())
