@@ -306,13 +306,13 @@ namespace tools
                 {
                     io.Write(buf_head, 0, 11,WRITE_TIME_OUT);
                     io.Write(sys_op.file_bin, 0, 256, WRITE_TIME_OUT);
+                    StripStatus_info.Text = Properties.Resources.write_param_ok;
+                    StripStatus_info.ForeColor = Color.Green;
                 }
                 catch (Exception ie)
                 {
                     MessageBox.Show(ie.Message);
                 }
-                StripStatus_info.Text = Properties.Resources.write_param_ok;
-                StripStatus_info.ForeColor = Color.Green;
                 sys_op.mode = "";
                 sys_op.retry = 0;
             }
