@@ -101,12 +101,6 @@ namespace tools
 
             if (openFileDialog_bitmap.ShowDialog() == DialogResult.OK)
             {
-                if(sys_op.port_open == "OPEN")
-                {
-                    button_logo_down.Enabled = true;
-                }
-                button_logo_save.Enabled = true;
-
                 System.Drawing.Bitmap img = new System.Drawing.Bitmap(openFileDialog_bitmap.FileName, true);
                 if (img.PixelFormat != PixelFormat.Format1bppIndexed)
                 {
@@ -124,8 +118,10 @@ namespace tools
 
                 if(sys_op.port_open == "OPEN")
                 {
+                    button_logo_down.Enabled = true;
                     button_bitmap_download.Enabled = true;
                 }
+                button_logo_save.Enabled = true;
                 if (pictureBox_logo.Image != null)
                 {
 

@@ -63,5 +63,23 @@ namespace tools.Tests
                 printer.WaitLog("logo print 01 00");
             }
         }
+
+        [Fact]
+        public void A_refused_logo_leaves_download_and_save_off()
+        {
+            using (var printer = new PrinterStandIn())
+            using (var app = new AppHost())
+            {
+                ConnectionTests.ConnectTcp(app);
+                var click = app.Pick("button_open_logo", Files.Bmp("colour.bmp", 8, 8, 24));
+                Assert.Contains("monochrome", app.Dialog());
+                app.EndClick(click);
+                click = app.Pick("button_open_logo", Files.Bmp("big.bmp", 656, 500));
+                Assert.Contains("Bitmap too large!", app.Dialog());
+                app.EndClick(click);
+                Assert.False(app.Ui(() => app.Get<Button>("button_logo_down").Enabled));
+                Assert.False(app.Ui(() => app.Get<Button>("button_logo_save").Enabled));
+            }
+        }
     }
 }
