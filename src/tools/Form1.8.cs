@@ -129,10 +129,13 @@ namespace tools
 
                 }
                 textBox_logo.Text = this.openFileDialog_bitmap.FileName;
-                pictureBox_logo.Image = System.Drawing.Image.FromHbitmap(img.GetHbitmap());
+                IntPtr hbitmap = img.GetHbitmap();
+                pictureBox_logo.Image = System.Drawing.Image.FromHbitmap(hbitmap);
+                DeleteObject(hbitmap);
 
                 img.Dispose();
                 openFileDialog_bitmap.Dispose();
+                pictureBox_logo.Image.Dispose();
                 pictureBox_logo.Image = System.Drawing.Image.FromFile(openFileDialog_bitmap.FileName);
 
                 

@@ -474,6 +474,9 @@ namespace tools
 
         [DllImport("user32.dll")]
         static extern int ReleaseDC(IntPtr hWnd, IntPtr hdc);
+
+        [DllImport("gdi32.dll")]
+        static extern bool DeleteObject(IntPtr hObject);
         #endregion
         #region USB
 
@@ -519,7 +522,9 @@ namespace tools
                     pictureBox_bitmap.Image.Dispose();
                 } 
 
-                pictureBox_bitmap.Image = Bitmap.FromHbitmap(src.GetHbitmap());
+                IntPtr hbitmap = src.GetHbitmap();
+                pictureBox_bitmap.Image = Bitmap.FromHbitmap(hbitmap);
+                DeleteObject(hbitmap);
                 src.Dispose();
                 if (listBox_bitmap.Items.Count > 0)
                 {
@@ -681,7 +686,13 @@ namespace tools
             if (listBox_bitmap.SelectedIndex != -1)
             {
                 Bitmap src = new Bitmap(listBox_bitmap.SelectedItem.ToString(), true);
-                pictureBox_bitmap.Image = Bitmap.FromHbitmap(src.GetHbitmap());
+                IntPtr hbitmap = src.GetHbitmap();
+                if (pictureBox_bitmap.Image != null)
+                {
+                    pictureBox_bitmap.Image.Dispose();
+                }
+                pictureBox_bitmap.Image = Bitmap.FromHbitmap(hbitmap);
+                DeleteObject(hbitmap);
                 src.Dispose();
             }
         }

@@ -2,6 +2,7 @@
  * for Mono on Linux through <dllmap>. The device tree and the volume namespace are
  * Windows host parts not rebuilt here: their calls find nothing and fail as Windows
  * does for a missing device. Names are the plain ones; Mono looks those up first. */
+#include <dlfcn.h>
 #include <errno.h>
 #include <stdint.h>
 #include <time.h>
@@ -73,6 +74,19 @@ void *RegisterDeviceNotification(void *recipient, void *filter, int flags)
 int GetDeviceCaps(void *hdc, int index)
 {
     return index == LOGPIXELSX || index == LOGPIXELSY ? 96 : 0;
+}
+
+/* Mono's Bitmap.GetHbitmap hands out a libgdiplus bitmap (the only objects the program
+ * deletes): free it as libgdiplus does. */
+int DeleteObject(void *object)
+{
+    static int (*dispose_image)(void *);
+    if (!dispose_image) {
+        void *gdiplus = dlopen("libgdiplus.so.0", RTLD_LAZY);
+        if (gdiplus)
+            dispose_image = (int (*)(void *))dlsym(gdiplus, "GdipDisposeImage");
+    }
+    return object && dispose_image && dispose_image(object) == 0;
 }
 
 /* setupapi */
