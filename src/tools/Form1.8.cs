@@ -162,6 +162,7 @@ namespace tools
             catch (Exception err)
             {
                 MessageBox.Show(err.Message);
+                return;
             }         
             System.Drawing.Bitmap img = new System.Drawing.Bitmap(textBox_logo.Text, true);
             byte[] wx_wy = new byte[4] { 0, 0, 0, 0 };
@@ -191,6 +192,7 @@ namespace tools
             catch (Exception err)
             {
                 MessageBox.Show(err.Message);
+                return;
             }
             
             if(length > 0)
@@ -215,6 +217,7 @@ namespace tools
                     catch (Exception err)
                     {
                       MessageBox.Show(err.Message);
+                      return;
                     }
                     send_offset += thick;
                     length = length - thick;
@@ -225,7 +228,7 @@ namespace tools
                     Delay(1000);
                     if(0 == SerialVailedCheck())
                     {
-                        break;
+                        return;
                     }   
                 }
                 StripStatus_info.Text = "Send Logo OK";
@@ -291,6 +294,7 @@ namespace tools
             catch (Exception err)
             {
                 MessageBox.Show(err.Message);
+                return;
             }
             StripStatus_info.Text = "Save Logo OK";
             StripStatus_info.ForeColor = System.Drawing.Color.Green;
