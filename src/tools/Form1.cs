@@ -593,12 +593,22 @@ namespace tools
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return;
             }
             //依次发送每个bitmap数据
             for (int n = 0; n < bitmap_number; n++)
             {
                 int pos, total;
-                Bitmap src = new Bitmap(listBox_bitmap.Items[n].ToString(), true);
+                Bitmap src;
+                try
+                {
+                    src = new Bitmap(listBox_bitmap.Items[n].ToString(), true);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                    return;
+                }
                 byte[] tx_buf = new byte[4];
                 ushort rowsize = (ushort)((src.Width + 31) / 32 * 4);
                 ushort height = (ushort)((src.Height + 7) / 8);
@@ -619,6 +629,7 @@ namespace tools
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
+                    return;
                 }
                 if (total > 0)
                 {
@@ -643,6 +654,7 @@ namespace tools
                         catch (Exception ex)
                         {
                             MessageBox.Show(ex.Message);
+                            return;
                         }
                         index += send;
                         total -= send;
@@ -652,7 +664,7 @@ namespace tools
                         Delay(1000);
                         if (SerialVailedCheck() == 0)
                         {
-                            break;
+                            return;
                         }
 
                     }
