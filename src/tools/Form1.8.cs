@@ -101,12 +101,6 @@ namespace tools
 
             if (openFileDialog_bitmap.ShowDialog() == DialogResult.OK)
             {
-                if(sys_op.port_open == "OPEN")
-                {
-                    button_logo_down.Enabled = true;
-                }
-                button_logo_save.Enabled = true;
-
                 System.Drawing.Bitmap img = new System.Drawing.Bitmap(openFileDialog_bitmap.FileName, true);
                 if (img.PixelFormat != PixelFormat.Format1bppIndexed)
                 {
@@ -124,8 +118,10 @@ namespace tools
 
                 if(sys_op.port_open == "OPEN")
                 {
+                    button_logo_down.Enabled = true;
                     button_bitmap_download.Enabled = true;
                 }
+                button_logo_save.Enabled = true;
                 if (pictureBox_logo.Image != null)
                 {
 
@@ -133,10 +129,13 @@ namespace tools
 
                 }
                 textBox_logo.Text = this.openFileDialog_bitmap.FileName;
-                pictureBox_logo.Image = System.Drawing.Image.FromHbitmap(img.GetHbitmap());
+                IntPtr hbitmap = img.GetHbitmap();
+                pictureBox_logo.Image = System.Drawing.Image.FromHbitmap(hbitmap);
+                DeleteObject(hbitmap);
 
                 img.Dispose();
                 openFileDialog_bitmap.Dispose();
+                pictureBox_logo.Image.Dispose();
                 pictureBox_logo.Image = System.Drawing.Image.FromFile(openFileDialog_bitmap.FileName);
 
                 
@@ -163,6 +162,7 @@ namespace tools
             catch (Exception err)
             {
                 MessageBox.Show(err.Message);
+                return;
             }         
             System.Drawing.Bitmap img = new System.Drawing.Bitmap(textBox_logo.Text, true);
             byte[] wx_wy = new byte[4] { 0, 0, 0, 0 };
@@ -192,6 +192,7 @@ namespace tools
             catch (Exception err)
             {
                 MessageBox.Show(err.Message);
+                return;
             }
             
             if(length > 0)
@@ -216,6 +217,7 @@ namespace tools
                     catch (Exception err)
                     {
                       MessageBox.Show(err.Message);
+                      return;
                     }
                     send_offset += thick;
                     length = length - thick;
@@ -226,7 +228,7 @@ namespace tools
                     Delay(1000);
                     if(0 == SerialVailedCheck())
                     {
-                        break;
+                        return;
                     }   
                 }
                 StripStatus_info.Text = "Send Logo OK";
@@ -292,6 +294,7 @@ namespace tools
             catch (Exception err)
             {
                 MessageBox.Show(err.Message);
+                return;
             }
             StripStatus_info.Text = "Save Logo OK";
             StripStatus_info.ForeColor = System.Drawing.Color.Green;

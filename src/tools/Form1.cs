@@ -474,6 +474,9 @@ namespace tools
 
         [DllImport("user32.dll")]
         static extern int ReleaseDC(IntPtr hWnd, IntPtr hdc);
+
+        [DllImport("gdi32.dll")]
+        static extern bool DeleteObject(IntPtr hObject);
         #endregion
         #region USB
 
@@ -519,7 +522,9 @@ namespace tools
                     pictureBox_bitmap.Image.Dispose();
                 } 
 
-                pictureBox_bitmap.Image = Bitmap.FromHbitmap(src.GetHbitmap());
+                IntPtr hbitmap = src.GetHbitmap();
+                pictureBox_bitmap.Image = Bitmap.FromHbitmap(hbitmap);
+                DeleteObject(hbitmap);
                 src.Dispose();
                 if (listBox_bitmap.Items.Count > 0)
                 {
@@ -588,12 +593,22 @@ namespace tools
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return;
             }
             //依次发送每个bitmap数据
             for (int n = 0; n < bitmap_number; n++)
             {
                 int pos, total;
-                Bitmap src = new Bitmap(listBox_bitmap.Items[n].ToString(), true);
+                Bitmap src;
+                try
+                {
+                    src = new Bitmap(listBox_bitmap.Items[n].ToString(), true);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                    return;
+                }
                 byte[] tx_buf = new byte[4];
                 ushort rowsize = (ushort)((src.Width + 31) / 32 * 4);
                 ushort height = (ushort)((src.Height + 7) / 8);
@@ -614,6 +629,7 @@ namespace tools
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
+                    return;
                 }
                 if (total > 0)
                 {
@@ -638,6 +654,7 @@ namespace tools
                         catch (Exception ex)
                         {
                             MessageBox.Show(ex.Message);
+                            return;
                         }
                         index += send;
                         total -= send;
@@ -647,7 +664,7 @@ namespace tools
                         Delay(1000);
                         if (SerialVailedCheck() == 0)
                         {
-                            break;
+                            return;
                         }
 
                     }
@@ -681,7 +698,13 @@ namespace tools
             if (listBox_bitmap.SelectedIndex != -1)
             {
                 Bitmap src = new Bitmap(listBox_bitmap.SelectedItem.ToString(), true);
-                pictureBox_bitmap.Image = Bitmap.FromHbitmap(src.GetHbitmap());
+                IntPtr hbitmap = src.GetHbitmap();
+                if (pictureBox_bitmap.Image != null)
+                {
+                    pictureBox_bitmap.Image.Dispose();
+                }
+                pictureBox_bitmap.Image = Bitmap.FromHbitmap(hbitmap);
+                DeleteObject(hbitmap);
                 src.Dispose();
             }
         }
