@@ -448,6 +448,8 @@ namespace tools
                             button_font_dw.Enabled = true;
                             button_factory_update.Enabled = true;
                             button_factory_program_open.Enabled = true;
+                            button_usb_program.Enabled = true;
+                            button_usb_update.Enabled = true;
                             write_thread = false;
                             StripStatus_info.Text = "Factory Program Timeout,Download ERROR";
                             StripStatus_info.ForeColor = Color.Red;

@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -59,6 +61,44 @@ namespace tools.Tests
                 Assert.Equal("Program Download OK", app.Status);
                 printer.WaitLog("factory program handshake: answered CCCC");
                 printer.WaitLog("program download end: 2 packs, 2958 bytes");
+            }
+        }
+
+        /// <summary>The stand-in's pseudo-terminal at the port path with no printer behind it: it takes
+        /// what the program writes and answers nothing.</summary>
+        sealed class SilentPty : IDisposable
+        {
+            static readonly Type Link = Type.GetType("PrinterStandIn.PtyLink, printer", true);
+            readonly Thread reader;
+            volatile bool open = true;
+
+            public SilentPty()
+            {
+                var read = (Func<byte[], int, int>)Delegate.CreateDelegate(typeof(Func<byte[], int, int>), Activator.CreateInstance(Link, Pty), "Read");
+                reader = new Thread(() => { var chunk = new byte[4096]; while (open) read(chunk, 50); }) { IsBackground = true };
+                reader.Start();
+            }
+
+            public void Dispose()
+            {
+                open = false;
+                reader.Join();
+                Link.GetMethod("Unlink").Invoke(null, new object[] { Pty });
+            }
+        }
+
+        [Fact]
+        public void Factory_program_handshake_without_answer_times_out_and_gives_back_the_usb_buttons()
+        {
+            using (new SilentPty())
+            using (var app = new AppHost())
+            {
+                ConnectCom(app);
+                app.EndClick(app.Pick("button_factory_program_open", Files.Key("factory.key", 3000)));
+                app.Click("button_factory_update");
+                Assert.Equal("Factory Program Timeout,Download ERROR", app.Status);
+                Assert.True(app.Ui(() => app.Get<Button>("button_usb_program").Enabled));
+                Assert.True(app.Ui(() => app.Get<Button>("button_usb_update").Enabled));
             }
         }
 
