@@ -972,6 +972,7 @@ namespace tools
 
 
                 openFileDialog_bitmap.Dispose();
+                this.pictureBox_raster.Image.Dispose();
                 this.pictureBox_raster.Image = Image.FromFile(openFileDialog_bitmap.FileName);
 
                 button_rastar_save.Enabled = true;
@@ -991,6 +992,8 @@ namespace tools
 
         private void button_rastar_det_Click_action()
         {
+            if (this.pictureBox_raster.Image != null)
+                this.pictureBox_raster.Image.Dispose();
             this.pictureBox_raster.Image = null;
             this.pictureBox_raster.Refresh();
 
