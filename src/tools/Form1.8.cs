@@ -344,6 +344,7 @@ namespace tools
         private void TimerTimeOutSet(int ms)
         {
             timer_tmout.Interval = ms;
+            timer_tmout.Elapsed -= new System.Timers.ElapsedEventHandler(timerElapsed);
             timer_tmout.Elapsed += new System.Timers.ElapsedEventHandler(timerElapsed);
             timer_tmout.AutoReset = false;
             timer_tmout.Enabled = true;
