@@ -361,10 +361,12 @@ namespace tools
             if (openFileDialog_program.ShowDialog() == DialogResult.OK)
             {
                 string load_path = System.IO.Path.GetExtension(openFileDialog_program.FileName);
-                System.IO.Stream fs = openFileDialog_program.OpenFile();
-                sys_op.file_len = (UInt32)fs.Length;
-                fs.Read(sys_op.file_bin, (int)0, (int)sys_op.file_len);
-                fs.Close();
+                using (System.IO.Stream fs = openFileDialog_program.OpenFile())
+                {
+                    sys_op.file_len = (UInt32)fs.Length;
+                    fs.Read(sys_op.file_bin, (int)0, (int)sys_op.file_len);
+                    fs.Close();
+                }
                 if (load_path == ".ufw")
                 {
                     byte[] vid = new byte[64];
@@ -606,10 +608,12 @@ namespace tools
             openFileDialog_program.RestoreDirectory = true;
             if (openFileDialog_program.ShowDialog() == DialogResult.OK)
             {
-                System.IO.Stream fs = openFileDialog_program.OpenFile();
-                sys_op.file_len = (UInt32)fs.Length;
-                fs.Read(sys_op.file_bin, (int)0, (int)sys_op.file_len);
-                fs.Close();
+                using (System.IO.Stream fs = openFileDialog_program.OpenFile())
+                {
+                    sys_op.file_len = (UInt32)fs.Length;
+                    fs.Read(sys_op.file_bin, (int)0, (int)sys_op.file_len);
+                    fs.Close();
+                }
 
                 if (sys_op.file_len >= 1074)
                 {

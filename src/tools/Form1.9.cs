@@ -27,13 +27,14 @@ namespace tools
             if ((textBox_program.Text != ""))
             { 
 
-                Stream rdStream = new FileStream(textBox_program.Text, FileMode.Open);
-
-                StripStatus_info.Text = "Load Program File";
-                StripStatus_info.ForeColor = Color.Black;
-                sys_op.file_len = (uint)rdStream.Length;
-                rdStream.Read(sys_op.file_bin, 0, (int)sys_op.file_len);
-                rdStream.Close();
+                using (Stream rdStream = new FileStream(textBox_program.Text, FileMode.Open))
+                {
+                    StripStatus_info.Text = "Load Program File";
+                    StripStatus_info.ForeColor = Color.Black;
+                    sys_op.file_len = (uint)rdStream.Length;
+                    rdStream.Read(sys_op.file_bin, 0, (int)sys_op.file_len);
+                    rdStream.Close();
+                }
                 try
                 {
                     io.SkipAvailable();
@@ -296,11 +297,13 @@ namespace tools
             if (openFileDialog_program.ShowDialog() == DialogResult.OK)
             {
                 //handle open file call;
-                Stream file_stream = openFileDialog_program.OpenFile();
-                sys_op.file_len = (uint)file_stream.Length;
                 uint file_check_len = 0;
-                file_stream.Read(sys_op.file_bin, 0, (int)sys_op.file_len);
-                file_stream.Close();
+                using (Stream file_stream = openFileDialog_program.OpenFile())
+                {
+                    sys_op.file_len = (uint)file_stream.Length;
+                    file_stream.Read(sys_op.file_bin, 0, (int)sys_op.file_len);
+                    file_stream.Close();
+                }
                 if (sys_op.file_len >= 0x432)
                 {
                     uint tag_flag = 0;
@@ -397,12 +400,14 @@ namespace tools
                 {
                     MessageBox.Show(excep.Message);
                 }
-                Stream rdStream = new FileStream(textBox_factory_program.Text, FileMode.Open);
-                StripStatus_info.Text = "Load Program File";
-                StripStatus_info.ForeColor = Color.Black;
-                sys_op.file_len = (uint)rdStream.Length;
-                rdStream.Read(sys_op.file_bin, 0, (int)sys_op.file_len);
-                rdStream.Close();
+                using (Stream rdStream = new FileStream(textBox_factory_program.Text, FileMode.Open))
+                {
+                    StripStatus_info.Text = "Load Program File";
+                    StripStatus_info.ForeColor = Color.Black;
+                    sys_op.file_len = (uint)rdStream.Length;
+                    rdStream.Read(sys_op.file_bin, 0, (int)sys_op.file_len);
+                    rdStream.Close();
+                }
 
 
                 try
