@@ -27,13 +27,14 @@ namespace tools
             if ((textBox_program.Text != ""))
             { 
 
-                Stream rdStream = new FileStream(textBox_program.Text, FileMode.Open);
-
-                StripStatus_info.Text = "Load Program File";
-                StripStatus_info.ForeColor = Color.Black;
-                sys_op.file_len = (uint)rdStream.Length;
-                rdStream.Read(sys_op.file_bin, 0, (int)sys_op.file_len);
-                rdStream.Close();
+                using (Stream rdStream = new FileStream(textBox_program.Text, FileMode.Open))
+                {
+                    StripStatus_info.Text = "Load Program File";
+                    StripStatus_info.ForeColor = Color.Black;
+                    sys_op.file_len = (uint)rdStream.Length;
+                    rdStream.Read(sys_op.file_bin, 0, (int)sys_op.file_len);
+                    rdStream.Close();
+                }
                 try
                 {
                     io.SkipAvailable();
@@ -296,11 +297,13 @@ namespace tools
             if (openFileDialog_program.ShowDialog() == DialogResult.OK)
             {
                 //handle open file call;
-                Stream file_stream = openFileDialog_program.OpenFile();
-                sys_op.file_len = (uint)file_stream.Length;
                 uint file_check_len = 0;
-                file_stream.Read(sys_op.file_bin, 0, (int)sys_op.file_len);
-                file_stream.Close();
+                using (Stream file_stream = openFileDialog_program.OpenFile())
+                {
+                    sys_op.file_len = (uint)file_stream.Length;
+                    file_stream.Read(sys_op.file_bin, 0, (int)sys_op.file_len);
+                    file_stream.Close();
+                }
                 if (sys_op.file_len >= 0x432)
                 {
                     uint tag_flag = 0;
@@ -397,12 +400,14 @@ namespace tools
                 {
                     MessageBox.Show(excep.Message);
                 }
-                Stream rdStream = new FileStream(textBox_factory_program.Text, FileMode.Open);
-                StripStatus_info.Text = "Load Program File";
-                StripStatus_info.ForeColor = Color.Black;
-                sys_op.file_len = (uint)rdStream.Length;
-                rdStream.Read(sys_op.file_bin, 0, (int)sys_op.file_len);
-                rdStream.Close();
+                using (Stream rdStream = new FileStream(textBox_factory_program.Text, FileMode.Open))
+                {
+                    StripStatus_info.Text = "Load Program File";
+                    StripStatus_info.ForeColor = Color.Black;
+                    sys_op.file_len = (uint)rdStream.Length;
+                    rdStream.Read(sys_op.file_bin, 0, (int)sys_op.file_len);
+                    rdStream.Close();
+                }
 
 
                 try
@@ -448,6 +453,8 @@ namespace tools
                             button_font_dw.Enabled = true;
                             button_factory_update.Enabled = true;
                             button_factory_program_open.Enabled = true;
+                            button_usb_program.Enabled = true;
+                            button_usb_update.Enabled = true;
                             write_thread = false;
                             StripStatus_info.Text = "Factory Program Timeout,Download ERROR";
                             StripStatus_info.ForeColor = Color.Red;
@@ -970,6 +977,7 @@ namespace tools
 
 
                 openFileDialog_bitmap.Dispose();
+                this.pictureBox_raster.Image.Dispose();
                 this.pictureBox_raster.Image = Image.FromFile(openFileDialog_bitmap.FileName);
 
                 button_rastar_save.Enabled = true;
@@ -989,6 +997,8 @@ namespace tools
 
         private void button_rastar_det_Click_action()
         {
+            if (this.pictureBox_raster.Image != null)
+                this.pictureBox_raster.Image.Dispose();
             this.pictureBox_raster.Image = null;
             this.pictureBox_raster.Refresh();
 
