@@ -251,6 +251,8 @@ namespace tools
                 {
                     this.StripStatus_info.Text = "The Send file is too large";
                     this.StripStatus_info.ForeColor = Color.Red;
+                    stream.Close();
+                    return;
                 }
                 stream.Close();
 

@@ -530,6 +530,8 @@ namespace tools
                     {
                         StripStatus_info.Text = "The Send file is too large";
                         StripStatus_info.ForeColor = System.Drawing.Color.Red;
+                        fs.Close();
+                        return;
                     }
                     fs.Close();
                     try

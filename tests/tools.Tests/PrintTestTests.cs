@@ -45,6 +45,23 @@ namespace tools.Tests
         }
 
         [Fact]
+        public void A_file_of_the_buffer_size_is_refused_not_sent()
+        {
+            using (var printer = new PrinterStandIn())
+            using (var app = new AppHost())
+            {
+                ConnectionTests.ConnectTcp(app);
+                string file = Path.Combine(Files.Dir, "big.bin");
+                File.WriteAllBytes(file, new byte[8 * 1024 * 1024]);
+                app.SetText("textBox_sendfile", file);
+                app.Click("button_sendfile");
+                Assert.Equal("The Send file is too large", app.Status);
+                System.Threading.Thread.Sleep(1000);
+                Assert.DoesNotContain(printer.Lines, l => l.StartsWith("print job"));
+            }
+        }
+
+        [Fact]
         public void Dump_files_are_read_into_a_folder_deleted_and_dump_mode_entered()
         {
             using (var printer = new PrinterStandIn())
