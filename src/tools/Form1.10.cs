@@ -101,6 +101,7 @@ namespace tools
                     catch (Exception er)
                     {
                         MessageBox.Show(er.Message);
+                        return;
                     }
 
                     offset += pull_len;
