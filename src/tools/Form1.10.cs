@@ -492,7 +492,7 @@ namespace tools
             catch (Exception er)
             {
                 MessageBox.Show(er.Message);
-
+                return;
             }
 
             int read_size = this.io.Read(this.sys_op.file_bin, 0, 2,6000);
