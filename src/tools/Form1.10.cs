@@ -101,6 +101,7 @@ namespace tools
                     catch (Exception er)
                     {
                         MessageBox.Show(er.Message);
+                        return;
                     }
 
                     offset += pull_len;
@@ -251,6 +252,8 @@ namespace tools
                 {
                     this.StripStatus_info.Text = "The Send file is too large";
                     this.StripStatus_info.ForeColor = Color.Red;
+                    stream.Close();
+                    return;
                 }
                 stream.Close();
 
@@ -489,7 +492,7 @@ namespace tools
             catch (Exception er)
             {
                 MessageBox.Show(er.Message);
-
+                return;
             }
 
             int read_size = this.io.Read(this.sys_op.file_bin, 0, 2,6000);
