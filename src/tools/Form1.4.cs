@@ -500,7 +500,7 @@ namespace tools
 
             if (textBox_font.Text != "")
             {
-                System.IO.Stream fileStream = new System.IO.FileStream(textBox_font.Text, System.IO.FileMode.Open);
+                System.IO.Stream fileStream = new System.IO.FileStream(textBox_font.Text, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 StripStatus_info.Text = Properties.Resources.load_font_file;
                 StripStatus_info.ForeColor = Color.Black;
 

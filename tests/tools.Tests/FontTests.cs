@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using Xunit;
 
 namespace tools.Tests
@@ -30,6 +31,28 @@ namespace tools.Tests
                 app.Click("button_font_dw");
                 Assert.Equal(AppHost.Res("font_download_ok"), app.Status);
                 printer.WaitLog("font file (.yft) 3000 bytes, head \"FONT\", length field 2872: result 0");
+            }
+        }
+
+        [Fact]
+        public void A_read_only_font_is_downloaded()
+        {
+            using (var printer = new PrinterStandIn())
+            using (var app = new AppHost())
+            {
+                ConnectionTests.ConnectTcp(app);
+                string bin = Files.Font("read-only.bin", 2500);
+                Process.Start("chattr", "+i \"" + bin + "\"").WaitForExit();   // no writing, even as root
+                try
+                {
+                    app.EndClick(app.Pick("button_open_font", bin));
+                    app.Click("button_font_dw");
+                    Assert.Equal(AppHost.Res("font_download_ok"), app.Status);
+                }
+                finally
+                {
+                    Process.Start("chattr", "-i \"" + bin + "\"").WaitForExit();
+                }
             }
         }
     }
