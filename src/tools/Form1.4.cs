@@ -700,7 +700,7 @@ namespace tools
                                 System.Windows.Forms.MessageBox.Show(Ex.Message);
                             }
                         }
-                        else if (sys_op.state == "Pack")
+                        else if (sys_op.state == "Pack" || sys_op.state == "LastPack")
                         {
                             try
                             {
