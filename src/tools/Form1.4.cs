@@ -207,6 +207,7 @@ namespace tools
                 {
                     //if it's old format...
                     data_off = 32;
+                    sys_op.font_type = 0;
                     cksum_rd = (ushort)(sys_op.file_bin[(int)data_off - 2]
                     + (sys_op.file_bin[(int)data_off - 1] << 8));
                     crc_true = u16CRC_Calc16(0, sys_op.file_bin, (ushort)data_off, (int)(sys_op.file_len - data_off));
@@ -222,6 +223,7 @@ namespace tools
                 if (sys_op.font_type == 0 && cksum_rd != cksum_true)
                 {
                     data_off = 128;
+                    sys_op.font_type = 1;
                     cksum_rd = (ushort)(sys_op.file_bin[(int)data_off - 2]
                         + (sys_op.file_bin[(int)data_off - 1] << 8));
                     crc_true = u16CRC_Calc16(0, sys_op.file_bin, (ushort)data_off, (int)(sys_op.file_len - data_off));
