@@ -207,6 +207,7 @@ namespace tools
                 {
                     //if it's old format...
                     data_off = 32;
+                    sys_op.font_type = 0;
                     cksum_rd = (ushort)(sys_op.file_bin[(int)data_off - 2]
                     + (sys_op.file_bin[(int)data_off - 1] << 8));
                     crc_true = u16CRC_Calc16(0, sys_op.file_bin, (ushort)data_off, (int)(sys_op.file_len - data_off));
@@ -222,6 +223,7 @@ namespace tools
                 if (sys_op.font_type == 0 && cksum_rd != cksum_true)
                 {
                     data_off = 128;
+                    sys_op.font_type = 1;
                     cksum_rd = (ushort)(sys_op.file_bin[(int)data_off - 2]
                         + (sys_op.file_bin[(int)data_off - 1] << 8));
                     crc_true = u16CRC_Calc16(0, sys_op.file_bin, (ushort)data_off, (int)(sys_op.file_len - data_off));
@@ -500,7 +502,7 @@ namespace tools
 
             if (textBox_font.Text != "")
             {
-                System.IO.Stream fileStream = new System.IO.FileStream(textBox_font.Text, System.IO.FileMode.Open);
+                System.IO.Stream fileStream = new System.IO.FileStream(textBox_font.Text, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 StripStatus_info.Text = Properties.Resources.load_font_file;
                 StripStatus_info.ForeColor = Color.Black;
 
@@ -700,7 +702,7 @@ namespace tools
                                 System.Windows.Forms.MessageBox.Show(Ex.Message);
                             }
                         }
-                        else if (sys_op.state == "Pack")
+                        else if (sys_op.state == "Pack" || sys_op.state == "LastPack")
                         {
                             try
                             {
