@@ -16,7 +16,7 @@ namespace ParamApp
          public static readonly Express_Tran[] express_map = new[] 
          	{
 		    new Express_Tran(ExpressType.NORMAL_ID,GarvanexExpressType.GARVANEX_NORMAL),
-            new Express_Tran(ExpressType.GENERC_ID,GarvanexExpressType.GARVANEX_NO_DEFINE),
+            new Express_Tran(ExpressType.GENERC_ID,GarvanexExpressType.GARVANEX_GENERC),
             new Express_Tran(ExpressType.GENERC1_ID,GarvanexExpressType.GARVANEX_GENERC),
             new Express_Tran(ExpressType.GENERC2_ID,GarvanexExpressType.GARVANEX_QUJIANMA),
             new Express_Tran(ExpressType.GENERC3_ID,GarvanexExpressType.GARVANEX_GENERC),

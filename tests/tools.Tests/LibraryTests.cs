@@ -96,6 +96,11 @@ namespace tools.Tests
             Assert.Equal((int)GarvanexExpressType.GARVANEX_NO_DEFINE,
                 ExpressTranMap.DrasafenExpressToGarvanexApp((int)ExpressType.JIAYUNMEI));
             Assert.Equal(0, ExpressTranMap.GarvanexAppToDrasafenExpress((int)GarvanexExpressType.GARVANEX_PINGANDA));
+            // the plain generic mode, both ways
+            Assert.Equal((int)GarvanexExpressType.GARVANEX_GENERC,
+                ExpressTranMap.DrasafenExpressToGarvanexApp((int)ExpressType.GENERC_ID));
+            Assert.Equal((int)ExpressType.GENERC_ID,
+                ExpressTranMap.GarvanexAppToDrasafenExpress((int)GarvanexExpressType.GARVANEX_GENERC));
         }
 
         [Fact]
