@@ -48,7 +48,7 @@ namespace PublicMethod
             int point = 0;
             int loop = 0;
 
-            for (i = 0; (((buf[i] >= '0') && (buf[i] <= '9')) || (buf[i] == '.')); i++)
+            for (i = 0; (i < len) && (((buf[i] >= '0') && (buf[i] <= '9')) || (buf[i] == '.')); i++)
             {
                 if (buf[i] == '.')
                 {
@@ -98,7 +98,7 @@ namespace PublicMethod
             int loop = 0;
 
 
-            for (i = 0; ((buf[i] >= '0' && buf[i] <= '9') || (buf[i] >= 'A' && buf[i] <= 'F') || (buf[i] >= 'a' && buf[i] <= 'f') || buf[i] == ':') ; i++)
+            for (i = 0; (i < len) && ((buf[i] >= '0' && buf[i] <= '9') || (buf[i] >= 'A' && buf[i] <= 'F') || (buf[i] >= 'a' && buf[i] <= 'f') || buf[i] == ':') ; i++)
             {
                 if (buf[i] == ':')
                 {

@@ -119,6 +119,13 @@ namespace tools.Tests
             Assert.True(Method.mac_convert(Encoding.ASCII.GetBytes("0a:1B:2c:3D:4e:5F\r\n"), 19, m[0], m[1], m[2], m[3], m[4], m[5]));
             Assert.Equal("0a1B2c3D4e5F", string.Concat(m.Select(x => Encoding.ASCII.GetString(x))));
 
+            // text that fills the buffer, with nothing after it
+            a = new byte[3]; b = new byte[3]; c = new byte[3]; d = new byte[3];
+            Assert.True(Method.ip_addr_convert(Encoding.ASCII.GetBytes("10.0.0.7"), 8, a, b, c, d));
+            Assert.Equal("10 0 0 7", string.Join(" ", new[] { a, b, c, d }.Select(x => Encoding.ASCII.GetString(x).TrimEnd('\0'))));
+            Assert.True(Method.mac_convert(Encoding.ASCII.GetBytes("00:11:22:33:44:55"), 17, m[0], m[1], m[2], m[3], m[4], m[5]));
+            Assert.Equal("001122334455", string.Concat(m.Select(x => Encoding.ASCII.GetString(x))));
+
             Assert.Equal(3, Method.GetNonEmptyCount(new byte[] { 0x41, 0x20, 0x7E, 0x0D, 0x41 }));
         }
 
