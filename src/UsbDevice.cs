@@ -250,6 +250,8 @@ public class UsbDevice
     {
         try
         {
+            // 该 USB 磁盘的设备号（打不开或查询失败为 -1）
+            int deviceNumber = JL_UsbBootDetectorApi.UsbDeviceScanner.GetDeviceNumber(devicePath);
             string[] logicalDrives = Environment.GetLogicalDrives();
             foreach (string drive in logicalDrives)
             {
@@ -260,12 +262,11 @@ public class UsbDevice
                 // 查询指定逻辑盘符对应的原始底层卷路径
                 if (QueryDosDevice(drive.Substring(0, 2), sb, 256) > 0)
                 {
-                    // A drive matches when its lowercased DOS-device target appears inside the
-                    // interface path. The first such drive is returned as listed, with its
-                    // trailing backslash.
-                    string dosDevicePath = sb.ToString();
-                    // 如果底层路径是该 USB 设备的子路径/映射路径，则返回当前盘符
-                    if (devicePath.Contains(dosDevicePath.ToLower()))
+                    // A drive matches when its volume, \\.\E: for "E:\", lies on the disk whose
+                    // number the interface path reports. The first such drive is returned as listed,
+                    // with its trailing backslash.
+                    // 如果盘符所在磁盘就是该 USB 磁盘（设备号相同），则返回当前盘符
+                    if (deviceNumber != -1 && JL_UsbBootDetectorApi.UsbDeviceScanner.GetDeviceNumber(@"\\.\" + drive.Substring(0, 2)) == deviceNumber)
                     {
                         return drive;
                     }

@@ -184,7 +184,7 @@ namespace JL_UsbBootDetectorApi
 
         // 辅助方法实现
 
-        private static int GetDeviceNumber(string devicePath)
+        internal static int GetDeviceNumber(string devicePath)
         {
             // 使用 IntPtr 接收 CreateFile 返回值
             IntPtr hUsb = CreateFile(devicePath, 0, FILE_SHARE_READ | FILE_SHARE_WRITE, IntPtr.Zero, OPEN_EXISTING, 0, IntPtr.Zero);
