@@ -82,7 +82,7 @@ namespace firmware_update
                 case jl_io.JL_ERROR_BUFFER_TO_SAMLL:
                     return "接收命令的缓存太小了";
                 case jl_io.JL_ERROR_FLASH_TO_SMALL:
-                    return "接收命令的缓存太小了";
+                    return "FLASH太小";
                 case jl_io.JL_ERROR_ERASE:
                     return "擦除数据失败";
                 case jl_io.JL_ERROR_CRC:
@@ -108,7 +108,7 @@ namespace firmware_update
                 case jl_io.JL_ERROR_CHIP_MISMACTHED:
                     return "固件和芯片不匹配";
                 case jl_io.JL_ERROR_NO_FIRMWARE_IN_DEVICE:
-                    return "没有UFW文件";
+                    return "设备没有固件";
                 default:
                     return "未定义的错误";
             }
