@@ -12,9 +12,9 @@ namespace PublicMethod
             int loop = 0;
             for (i = 0; i < len; i++)
             {
-                if ((loop == 0) && (buf[i] == 0x0d))
+                if (buf[i] == 0x0d)
                 {
-                    loop++;
+                    loop = 1;
                 }
                 else if ((loop == 1) && (buf[i] == 0x0a))
                 {
