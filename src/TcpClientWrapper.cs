@@ -31,7 +31,8 @@ public class TcpClientWrapper : IDisposable
     {
         try
         {
-            // 1. 创建连接对象
+            // 1. 创建连接对象（先关闭上一次连接的 socket）
+            _socket?.Close();
             _socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
             // 2. 核心：开启 KeepAlive 并设置探测规则
