@@ -550,6 +550,7 @@ namespace tools
                 this.Invoke(new Action(() =>
                 {
                     Console.WriteLine("检测到网络已断开！");
+                    io.Close();
                     client.Dispose();
                     WaitOpenPortAction();
                     MessageBox.Show(tools.Properties.Resources.tcp_disconnect, "ERROR", MessageBoxButtons.OK);
