@@ -969,7 +969,9 @@ namespace tools
                 if (this.pictureBox_raster.Image != null)
                     this.pictureBox_raster.Image.Dispose();
                 textBox_raster.Text = openFileDialog_bitmap.FileName;
-                pictureBox_raster.Image = Image.FromHbitmap(bp.GetHbitmap());
+                IntPtr hbitmap = bp.GetHbitmap();
+                pictureBox_raster.Image = Image.FromHbitmap(hbitmap);
+                DeleteObject(hbitmap);
 
 
                 bp.Dispose();
