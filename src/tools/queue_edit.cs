@@ -678,6 +678,10 @@ namespace tools {
 			}
 			p = get_tips_command(data, p, 2);
 
+			if (this.checkBox_qedit_bottom_logo.Checked) {
+				p = get_logo_command(data, p, this.textBox_qedit_bottom_logo.Text);
+			}
+
 			data[p++] = 0x0a;
 
 			//1d 21 00, 1b 21 20, 40 64 61 74 65 1B 4A ff 0a

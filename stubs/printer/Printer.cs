@@ -832,7 +832,11 @@ namespace PrinterStandIn
                     if (Match(TemplateEnd, i) == 1)
                     {
                         p.QueueTemplate = Slice(5, i - 5);
-                        Cmd("queue template " + (i - 5) + " bytes");
+                        var logos = new List<int>();   // the NV bitmaps it prints: 0A 1C 70 n 30
+                        for (int j = 5; j + 4 < i; j++)
+                            if (buf[j] == 0x0A && buf[j + 1] == 0x1C && buf[j + 2] == 0x70 && buf[j + 4] == 0x30)
+                                logos.Add(buf[j + 3]);
+                        Cmd("queue template " + (i - 5) + " bytes, logos " + string.Join(" ", logos));
                         return i + TemplateEnd.Length;
                     }
                 }

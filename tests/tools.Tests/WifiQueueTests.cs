@@ -141,5 +141,25 @@ namespace tools.Tests
                 printer.WaitLog("queue head char 4F 30 4F 4F");
             }
         }
+
+        [Fact]
+        public void Queue_edit_template_has_the_bottom_logo()
+        {
+            using (var printer = new PrinterStandIn())
+            using (var app = Start("tabPage_queue"))
+            {
+                var click = app.ClickAsync("button_queue_edit");
+                app.Dialog(d =>
+                {
+                    T F<T>(string name) => (T)d.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d);
+                    F<CheckBox>("checkBox_qedit_bottom_logo").Checked = true;
+                    F<TextBox>("textBox_qedit_bottom_logo").Text = "2";
+                    F<Button>("button_qedit_setting").PerformClick();
+                    F<Button>("button_qedit_return").PerformClick();
+                });
+                app.EndClick(click);
+                printer.WaitLog("logos 1 2");
+            }
+        }
     }
 }
