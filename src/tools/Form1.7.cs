@@ -482,7 +482,8 @@ namespace tools
                 }
                 if (this.textBox_maxfeed.Text.Length != 0)
                 {
-                    UInt16 data = Convert.ToUInt16(this.textBox_maxfeed.Text);
+                    UInt32 data = Convert.ToUInt32(this.textBox_maxfeed.Text.Remove(this.textBox_maxfeed.SelectionStart, this.textBox_maxfeed.SelectionLength)
+                        .Insert(this.textBox_maxfeed.SelectionStart, e.KeyChar.ToString()));   //含本次按键的值
                     if (data == 0 || data > 8000)
                     {
                         this.textBox_maxfeed.Text = "";
@@ -502,7 +503,8 @@ namespace tools
                 }
                 if (this.textBox_sleep_tm.Text.Length != 0)
                 {
-                    uint result = Convert.ToUInt32(this.textBox_sleep_tm.Text);
+                    uint result = Convert.ToUInt32(this.textBox_sleep_tm.Text.Remove(this.textBox_sleep_tm.SelectionStart, this.textBox_sleep_tm.SelectionLength)
+                        .Insert(this.textBox_sleep_tm.SelectionStart, e.KeyChar.ToString()));   //含本次按键的值
                     if (result > 60000)
                     {
                         this.textBox_sleep_tm.Text = "";

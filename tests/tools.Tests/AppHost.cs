@@ -89,7 +89,7 @@ namespace tools.Tests
             {
                 var e = new KeyPressEventArgs(c);
                 onKeyPress.Invoke(t, new object[] { e });
-                if (!e.Handled) t.Text += c;
+                if (!e.Handled) { t.Text += c; t.SelectionStart = t.Text.Length; }   // the caret follows the typed key
             }
             return t.Text;
         });

@@ -66,8 +66,12 @@ namespace tools.Tests
                 Assert.False(app.Ui(() => app.Get<ComboBox>("comboBox_sbcs_encoding").Enabled));
 
                 Assert.Equal("12", app.Type("textBox_maxfeed", "1a2"));
-                Assert.Equal("", app.Type("textBox_maxfeed", "90001"));
-                Assert.Equal("", app.Type("textBox_sleep_tm", "600012"));
+                // each key is checked with the value it makes: the key that goes over the limit clears the box
+                Assert.Equal("", app.Type("textBox_maxfeed", "9000"));
+                Assert.Equal("1", app.Type("textBox_maxfeed", "90001"));
+                Assert.Equal("8000", app.Type("textBox_maxfeed", "8000"));
+                Assert.Equal("", app.Type("textBox_sleep_tm", "60001"));
+                Assert.Equal("2", app.Type("textBox_sleep_tm", "600012"));
                 Assert.Equal("60000", app.Type("textBox_sleep_tm", "60000"));
                 Assert.Equal("75", app.Type("textBox_standby_tm", "7.5"));
                 Assert.Equal("1234", app.Type("textBox_bt_pin", "12x34"));
