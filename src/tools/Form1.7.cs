@@ -532,6 +532,11 @@ namespace tools
                 {
                     e.Handled = true;
                 }
+                else if (Convert.ToUInt32(this.textBox_standby_tm.Text.Remove(this.textBox_standby_tm.SelectionStart, this.textBox_standby_tm.SelectionLength)
+                    .Insert(this.textBox_standby_tm.SelectionStart, e.KeyChar.ToString())) > 65535)   //含本次按键的值
+                {
+                    e.Handled = true;
+                }
             }
         }
         private void pass_info(byte[] buf, UInt16 count)

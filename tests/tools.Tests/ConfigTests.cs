@@ -74,6 +74,8 @@ namespace tools.Tests
                 Assert.Equal("2", app.Type("textBox_sleep_tm", "600012"));
                 Assert.Equal("60000", app.Type("textBox_sleep_tm", "60000"));
                 Assert.Equal("75", app.Type("textBox_standby_tm", "7.5"));
+                Assert.Equal("6553", app.Type("textBox_standby_tm", "65536"));   // a u16 field
+                Assert.Equal("65535", app.Type("textBox_standby_tm", "65535"));
                 Assert.Equal("1234", app.Type("textBox_bt_pin", "12x34"));
                 Assert.Equal("0a6F", app.Type("textBox_cod", "0a6Fg-"));
             }
