@@ -369,6 +369,11 @@ namespace tools
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
+                    this.Invoke(
+                    new EventHandler(delegate (object e, EventArgs i)
+                    {
+                        button_save_cfg.Enabled = true;
+                    }));
                 }
 
             }

@@ -81,6 +81,20 @@ namespace tools.Tests
             }
         }
 
+        [Fact]
+        public void A_failed_save_leaves_the_save_button_enabled()
+        {
+            using (var printer = new PrinterStandIn())
+            using (var app = new AppHost())
+            {
+                ConnectionTests.ConnectTcp(app);
+                app.SetText("textBox_maxdots", "70000");            // no u16: the save stops with a message
+                var click = app.ClickAsync("button_save_cfg");
+                app.Dialog();
+                app.EndClick(click);
+                Assert.True(app.Ui(() => app.Get<Button>("button_save_cfg").Enabled));
+            }
+        }
 
         [Fact]
         public void A_block_with_a_wrong_head_or_sum_is_refused()
