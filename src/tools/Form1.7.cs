@@ -268,8 +268,8 @@ namespace tools
                 buf[124] = (byte)this.comboBox_Barcode_Height.SelectedIndex;
             if (this.textBox_start_x.Text != "")
             {
-                Byte result = 0;
-                Byte.TryParse(this.textBox_start_x.Text, out result);
+                UInt16 result = 0;
+                UInt16.TryParse(this.textBox_start_x.Text, out result);
                 buf[142] = (byte)((result >> 0) & 0xFF);
                 buf[143] = (byte)((result >> 8) & 0xFF);
             }

@@ -29,9 +29,12 @@ namespace tools.Tests
                 app.SetText("textBox_maxfeed", "500");
                 app.SetText("textBox_bt_name", "Shop");
                 app.Ui(() => app.Get<ComboBox>("comboBox_volume").SelectedIndex = 3);
+                app.SetText("textBox_start_x", "300");
                 app.Click("button_save_cfg");
                 Assert.Equal(AppHost.Res("write_config_ok"), app.Status);
-                Assert.Contains("108:1->3", printer.WaitLog("write parameters: ok"));
+                string written = printer.WaitLog("write parameters: ok");
+                Assert.Contains("108:1->3", written);
+                Assert.Contains("142:0->44 143:0->1", written);     // start x is two bytes
 
                 app.Click("button_clear_cfg");
                 Assert.Equal("", app.Text("textBox_maxfeed"));
@@ -44,6 +47,7 @@ namespace tools.Tests
                 Assert.Equal("500", app.Text("textBox_maxfeed"));
                 Assert.Equal("Shop", app.Text("textBox_bt_name"));
                 Assert.Equal(3, Index(app, "comboBox_volume"));
+                Assert.Equal("300", app.Text("textBox_start_x"));
 
                 app.Click("button_reset_factory");
                 printer.WaitLog("factory parameters");
