@@ -287,6 +287,7 @@ namespace tools
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return;
             }
             this.StripStatus_info.Text = Resources.write_config_ok;
             this.StripStatus_info.ForeColor = System.Drawing.Color.Green;
@@ -776,6 +777,7 @@ namespace tools
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return;
             }
             this.StripStatus_info.Text = Resources.write_info_ok;
             this.StripStatus_info.ForeColor = System.Drawing.Color.Green;
@@ -935,6 +937,7 @@ namespace tools
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return;
             }
             this.StripStatus_info.Text = Resources.write_info_ok;
             this.StripStatus_info.ForeColor = System.Drawing.Color.Green;
