@@ -697,7 +697,7 @@ namespace tools
                 else
                 {
                     len = 16;
-                    len1 = (UInt16)(this.textBox_sn.Text.Length - 16);
+                    len1 = (UInt16)Math.Min(this.textBox_sn.Text.Length - 16, 16);
                 }
                 for (i = 0; i < 16; i++)
                     buf[4 + i] = 0x00;
