@@ -268,8 +268,8 @@ namespace tools
                 buf[124] = (byte)this.comboBox_Barcode_Height.SelectedIndex;
             if (this.textBox_start_x.Text != "")
             {
-                Byte result = 0;
-                Byte.TryParse(this.textBox_start_x.Text, out result);
+                UInt16 result = 0;
+                UInt16.TryParse(this.textBox_start_x.Text, out result);
                 buf[142] = (byte)((result >> 0) & 0xFF);
                 buf[143] = (byte)((result >> 8) & 0xFF);
             }
@@ -287,6 +287,7 @@ namespace tools
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return;
             }
             this.StripStatus_info.Text = Resources.write_config_ok;
             this.StripStatus_info.ForeColor = System.Drawing.Color.Green;
@@ -369,6 +370,11 @@ namespace tools
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
+                    this.Invoke(
+                    new EventHandler(delegate (object e, EventArgs i)
+                    {
+                        button_save_cfg.Enabled = true;
+                    }));
                 }
 
             }
@@ -482,7 +488,8 @@ namespace tools
                 }
                 if (this.textBox_maxfeed.Text.Length != 0)
                 {
-                    UInt16 data = Convert.ToUInt16(this.textBox_maxfeed.Text);
+                    UInt32 data = Convert.ToUInt32(this.textBox_maxfeed.Text.Remove(this.textBox_maxfeed.SelectionStart, this.textBox_maxfeed.SelectionLength)
+                        .Insert(this.textBox_maxfeed.SelectionStart, e.KeyChar.ToString()));   //含本次按键的值
                     if (data == 0 || data > 8000)
                     {
                         this.textBox_maxfeed.Text = "";
@@ -502,7 +509,8 @@ namespace tools
                 }
                 if (this.textBox_sleep_tm.Text.Length != 0)
                 {
-                    uint result = Convert.ToUInt32(this.textBox_sleep_tm.Text);
+                    uint result = Convert.ToUInt32(this.textBox_sleep_tm.Text.Remove(this.textBox_sleep_tm.SelectionStart, this.textBox_sleep_tm.SelectionLength)
+                        .Insert(this.textBox_sleep_tm.SelectionStart, e.KeyChar.ToString()));   //含本次按键的值
                     if (result > 60000)
                     {
                         this.textBox_sleep_tm.Text = "";
@@ -527,6 +535,11 @@ namespace tools
             if (e.KeyChar != '\b')                                 //未按退格键
             {
                 if (e.KeyChar < '0' | e.KeyChar > '9')
+                {
+                    e.Handled = true;
+                }
+                else if (Convert.ToUInt32(this.textBox_standby_tm.Text.Remove(this.textBox_standby_tm.SelectionStart, this.textBox_standby_tm.SelectionLength)
+                    .Insert(this.textBox_standby_tm.SelectionStart, e.KeyChar.ToString())) > 65535)   //含本次按键的值
                 {
                     e.Handled = true;
                 }
@@ -684,7 +697,7 @@ namespace tools
                 else
                 {
                     len = 16;
-                    len1 = (UInt16)(this.textBox_sn.Text.Length - 16);
+                    len1 = (UInt16)Math.Min(this.textBox_sn.Text.Length - 16, 16);
                 }
                 for (i = 0; i < 16; i++)
                     buf[4 + i] = 0x00;
@@ -764,6 +777,7 @@ namespace tools
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return;
             }
             this.StripStatus_info.Text = Resources.write_info_ok;
             this.StripStatus_info.ForeColor = System.Drawing.Color.Green;
@@ -923,6 +937,7 @@ namespace tools
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return;
             }
             this.StripStatus_info.Text = Resources.write_info_ok;
             this.StripStatus_info.ForeColor = System.Drawing.Color.Green;

@@ -29,9 +29,12 @@ namespace tools.Tests
                 app.SetText("textBox_maxfeed", "500");
                 app.SetText("textBox_bt_name", "Shop");
                 app.Ui(() => app.Get<ComboBox>("comboBox_volume").SelectedIndex = 3);
+                app.SetText("textBox_start_x", "300");
                 app.Click("button_save_cfg");
                 Assert.Equal(AppHost.Res("write_config_ok"), app.Status);
-                Assert.Contains("108:1->3", printer.WaitLog("write parameters: ok"));
+                string written = printer.WaitLog("write parameters: ok");
+                Assert.Contains("108:1->3", written);
+                Assert.Contains("142:0->44 143:0->1", written);     // start x is two bytes
 
                 app.Click("button_clear_cfg");
                 Assert.Equal("", app.Text("textBox_maxfeed"));
@@ -44,6 +47,7 @@ namespace tools.Tests
                 Assert.Equal("500", app.Text("textBox_maxfeed"));
                 Assert.Equal("Shop", app.Text("textBox_bt_name"));
                 Assert.Equal(3, Index(app, "comboBox_volume"));
+                Assert.Equal("300", app.Text("textBox_start_x"));
 
                 app.Click("button_reset_factory");
                 printer.WaitLog("factory parameters");
@@ -66,15 +70,35 @@ namespace tools.Tests
                 Assert.False(app.Ui(() => app.Get<ComboBox>("comboBox_sbcs_encoding").Enabled));
 
                 Assert.Equal("12", app.Type("textBox_maxfeed", "1a2"));
-                Assert.Equal("", app.Type("textBox_maxfeed", "90001"));
-                Assert.Equal("", app.Type("textBox_sleep_tm", "600012"));
+                // each key is checked with the value it makes: the key that goes over the limit clears the box
+                Assert.Equal("", app.Type("textBox_maxfeed", "9000"));
+                Assert.Equal("1", app.Type("textBox_maxfeed", "90001"));
+                Assert.Equal("8000", app.Type("textBox_maxfeed", "8000"));
+                Assert.Equal("", app.Type("textBox_sleep_tm", "60001"));
+                Assert.Equal("2", app.Type("textBox_sleep_tm", "600012"));
                 Assert.Equal("60000", app.Type("textBox_sleep_tm", "60000"));
                 Assert.Equal("75", app.Type("textBox_standby_tm", "7.5"));
+                Assert.Equal("6553", app.Type("textBox_standby_tm", "65536"));   // a u16 field
+                Assert.Equal("65535", app.Type("textBox_standby_tm", "65535"));
                 Assert.Equal("1234", app.Type("textBox_bt_pin", "12x34"));
                 Assert.Equal("0a6F", app.Type("textBox_cod", "0a6Fg-"));
             }
         }
 
+        [Fact]
+        public void A_failed_save_leaves_the_save_button_enabled()
+        {
+            using (var printer = new PrinterStandIn())
+            using (var app = new AppHost())
+            {
+                ConnectionTests.ConnectTcp(app);
+                app.SetText("textBox_maxdots", "70000");            // no u16: the save stops with a message
+                var click = app.ClickAsync("button_save_cfg");
+                app.Dialog();
+                app.EndClick(click);
+                Assert.True(app.Ui(() => app.Get<Button>("button_save_cfg").Enabled));
+            }
+        }
 
         [Fact]
         public void A_block_with_a_wrong_head_or_sum_is_refused()
