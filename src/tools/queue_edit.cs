@@ -745,7 +745,12 @@ namespace tools {
 			data[p++] = 0x84;
 			data[p++] = 0x10;
 			data[p++] = 0x0c;
-			data[p++] = 0x4f;
+			if (this.comboBox_qedit_headchar.SelectedIndex >= 0) {
+				data[p++] = (byte)this.comboBox_qedit_headchar.Text[0];
+			}
+			else {
+				data[p++] = 0x4f;
+			}
 			data[p++] = 0x30;
 			data[p++] = 0x4f;
 			data[p++] = 0x4f;

@@ -129,6 +129,7 @@ namespace tools.Tests
                     F<ComboBox>("comboBox_qrcode_size").SelectedIndex = 5;
                     F<ComboBox>("comboBox_qrcode_ecc").SelectedIndex = 1;
                     F<Button>("button_qedit_setting").PerformClick();
+                    F<ComboBox>("comboBox_qedit_headchar").SelectedIndex = 2;
                     F<Button>("button_qedit_headchar_setting").PerformClick();
                     F<Button>("button_qedit_return").PerformClick();
                 });
@@ -138,7 +139,7 @@ namespace tools.Tests
                 // one block before "@end": ESC @ and centring (5), logo 1 (5), tips 1 (16), empty tips 2 and 3 (9 each),
                 // the QR code (44), the number and date lines and the cut (35)
                 printer.WaitLog("queue template 123 bytes");
-                printer.WaitLog("queue head char 4F 30 4F 4F");
+                printer.WaitLog("queue head char 43 30 4F 4F");   // the chosen "C"
             }
         }
 
