@@ -134,9 +134,9 @@ namespace tools
                 DeleteObject(hbitmap);
 
                 img.Dispose();
-                openFileDialog_bitmap.Dispose();
                 pictureBox_logo.Image.Dispose();
-                pictureBox_logo.Image = System.Drawing.Image.FromFile(openFileDialog_bitmap.FileName);
+                using (System.Drawing.Image file = System.Drawing.Image.FromFile(openFileDialog_bitmap.FileName))
+                    pictureBox_logo.Image = new System.Drawing.Bitmap(file);
 
                 
                 StripStatus_info.Text = "Open Logo File OK";

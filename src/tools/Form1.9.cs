@@ -978,9 +978,9 @@ namespace tools
 
 
 
-                openFileDialog_bitmap.Dispose();
                 this.pictureBox_raster.Image.Dispose();
-                this.pictureBox_raster.Image = Image.FromFile(openFileDialog_bitmap.FileName);
+                using (Image file = Image.FromFile(openFileDialog_bitmap.FileName))
+                    this.pictureBox_raster.Image = new Bitmap(file);
 
                 button_rastar_save.Enabled = true;
                 button_rastar_det.Enabled = true;

@@ -534,7 +534,6 @@ namespace tools
                 {
                     button_add.Enabled = false;
                 }
-                openFileDialog_bitmap.Dispose();
                 StripStatus_info.Text = "Open Bmp File OK";
                 StripStatus_info.ForeColor = Color.Green;
             }
