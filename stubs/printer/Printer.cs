@@ -74,7 +74,7 @@ namespace PrinterStandIn
             return b;
         }
 
-        /// <summary>The 256-byte parameter block, fields where pass_param and the read path of Form1.7
+        /// <summary>The 256-byte parameter block, fields where pass_param and the read path of Form1.Configuration
         /// put them. Every byte that selects a drop-down entry is 0 or 1, so it indexes any list.</summary>
         public static byte[] DefaultParam()
         {
