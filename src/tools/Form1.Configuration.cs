@@ -187,44 +187,44 @@ namespace tools
                     switch (this.comboBox_fonttype.SelectedIndex)
                     {
                         case 0:
-                            buf[92] = (byte)0;
-                            buf[93] = (byte)0;
+                            buf[92] = 0;
+                            buf[93] = 0;
                             break;
                         case 1:
-                            buf[92] = (byte)1;
-                            buf[93] = (byte)1;
+                            buf[92] = 1;
+                            buf[93] = 1;
                             break;
                         case 2:
-                            buf[92] = (byte)2;
-                            buf[93] = (byte)1;
+                            buf[92] = 2;
+                            buf[93] = 1;
                             break;
                         case 3:
-                            buf[92] = (byte)3;
-                            buf[93] = (byte)0;
+                            buf[92] = 3;
+                            buf[93] = 0;
                             break;
                         case 4:
-                            buf[92] = (byte)4;
-                            buf[93] = (byte)0;
+                            buf[92] = 4;
+                            buf[93] = 0;
                             break;
                         case 5:
-                            buf[92] = (byte)5;
-                            buf[93] = (byte)0;
+                            buf[92] = 5;
+                            buf[93] = 0;
                             break;
                         case 6:
-                            buf[92] = (byte)6;
-                            buf[93] = (byte)0;
+                            buf[92] = 6;
+                            buf[93] = 0;
                             break;
                         case 7:
-                            buf[92] = (byte)7;
-                            buf[93] = (byte)0;
+                            buf[92] = 7;
+                            buf[93] = 0;
                             break;
                         case 8:
-                            buf[92] = (byte)8;
-                            buf[93] = (byte)0;
+                            buf[92] = 8;
+                            buf[93] = 0;
                             break;
                         case 9:
-                            buf[92] = (byte)9;
-                            buf[93] = (byte)0;
+                            buf[92] = 9;
+                            buf[93] = 0;
                             break;
                     }
                 }
@@ -232,10 +232,10 @@ namespace tools
                 {
                     switch (this.comboBox_doublemode.SelectedIndex)
                     {
-                        case 0: buf[94] = (byte)0; break;
-                        case 1: buf[94] = (byte)1; break;
-                        case 2: buf[94] = (byte)2; break;
-                        case 3: buf[94] = (byte)3; break;
+                        case 0: buf[94] = 0; break;
+                        case 1: buf[94] = 1; break;
+                        case 2: buf[94] = 2; break;
+                        case 3: buf[94] = 3; break;
                     }
                 }
             }));
@@ -594,12 +594,12 @@ namespace tools
                         this.radioButton_yes.Checked = false;
                         this.radioButton_no.Checked = true;
                     }
-                    this.comboBox_platen.SelectedIndex = (int)buf[53];
-                    this.comboBox_cutter.SelectedIndex = (int)buf[54];
-                    this.comboBox_papernearend.SelectedIndex = (int)buf[55];
-                    this.comboBox_papertakeout.SelectedIndex = (int)buf[56];
-                    this.comboBox_bt_type.SelectedIndex = (int)buf[57];
-                    this.comboBox_serial_port.SelectedIndex = ((int)buf[58]);
+                    this.comboBox_platen.SelectedIndex = buf[53];
+                    this.comboBox_cutter.SelectedIndex = buf[54];
+                    this.comboBox_papernearend.SelectedIndex = buf[55];
+                    this.comboBox_papertakeout.SelectedIndex = buf[56];
+                    this.comboBox_bt_type.SelectedIndex = buf[57];
+                    this.comboBox_serial_port.SelectedIndex = buf[58];
                 }));
                 this.StripStatus_info.Text = Resources.read_info_ok;
                 this.StripStatus_info.ForeColor = System.Drawing.Color.Green;
@@ -692,7 +692,7 @@ namespace tools
                 if (this.textBox_sn.Text.Length < 16)
                 {
                     len = (UInt16)(this.textBox_sn.Text.Length);
-                    len1 = (UInt16)(0);
+                    len1 = 0;
                 }
                 else
                 {

@@ -514,7 +514,7 @@ namespace tools
             ushort sele, crc, input0, input1;
 
             //取I0~I3 ADD
-            input0 = (ushort)(((ushort)input[0]) + ((ushort)input[1]) + ((ushort)input[2]) + ((ushort)input[3]));
+            input0 = (ushort)(input[0] + input[1] + input[2] + input[3]);
             //XOR I0~I1, I2~I3
             input1 = (ushort)(((input[0] ^ input[3]) << 8) | (input[1] ^ input[2]));
             //select CRC16
@@ -710,7 +710,7 @@ namespace tools
         //up->down图形数据域的翻转
         private void BufUpToDown(byte[] down, byte[] up, int width, int height)
         {
-            int lines_bytes = (int)((width + 31) / 32) * 4;
+            int lines_bytes = (width + 31) / 32 * 4;
             int i, cnt;
             cnt = 0;
             for (i = 0; i < height; i++)

@@ -305,7 +305,7 @@ namespace tools
             pack[2] = 0xBB;
             pack[3] = 0xAA;
 
-            packnum = (uint)(offset / valid_bufsize);
+            packnum = offset / valid_bufsize;
             pack[4] = (byte)packnum;
             pack[5] = (byte)(packnum >> 8);
             pack[6] = (byte)(packnum >> 16);
@@ -344,7 +344,7 @@ namespace tools
             pack[2] = 0xBB;
             pack[3] = 0xAA;
 
-            packnum = (uint)(offset / valid_bufsize);
+            packnum = offset / valid_bufsize;
             pack[4] = (byte)packnum;
             pack[5] = (byte)(packnum >> 8);
             pack[6] = (byte)(packnum >> 16);
@@ -429,7 +429,7 @@ namespace tools
                     }
                     else
                     {
-                        font_data_pack(sys_op.file_bin, sys_op.offset_len, (ushort)(sys_op.valid_font_buf_size),
+                        font_data_pack(sys_op.file_bin, sys_op.offset_len, sys_op.valid_font_buf_size,
                         sys_op.valid_font_buf_size, sys_op.font_pack_size);
                     }
 

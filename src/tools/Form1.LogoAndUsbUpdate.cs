@@ -81,7 +81,7 @@ namespace tools
             }           
             try
             {
-                io.Write(action, (int)0, (int)action.Length, WRITE_TIME_OUT);
+                io.Write(action, 0, action.Length, WRITE_TIME_OUT);
 
                 printer_reset_Control();
             }
@@ -157,7 +157,7 @@ namespace tools
 
             try
             {
-                io.Write(action, (int)0, (int)3, WRITE_TIME_OUT); 
+                io.Write(action, 0, 3, WRITE_TIME_OUT); 
             }
             catch (Exception err)
             {
@@ -187,7 +187,7 @@ namespace tools
             img.Dispose();
             try
             {
-                io.Write(wx_wy, (int)0, (int)4, WRITE_TIME_OUT);                
+                io.Write(wx_wy, 0, 4, WRITE_TIME_OUT);                
             }
             catch (Exception err)
             {
@@ -212,7 +212,7 @@ namespace tools
                     }
                     try
                     {
-                        io.Write(p0, (int)send_offset, (int)thick, WRITE_TIME_OUT);
+                        io.Write(p0, send_offset, thick, WRITE_TIME_OUT);
                     }
                     catch (Exception err)
                     {
@@ -309,7 +309,7 @@ namespace tools
             }   
             try
             {
-                io.Write(action, (int)0, (int)4, WRITE_TIME_OUT);
+                io.Write(action, 0, 4, WRITE_TIME_OUT);
             }
             catch (Exception err)
             {
@@ -367,7 +367,7 @@ namespace tools
                 using (System.IO.Stream fs = openFileDialog_program.OpenFile())
                 {
                     sys_op.file_len = (UInt32)fs.Length;
-                    fs.Read(sys_op.file_bin, (int)0, (int)sys_op.file_len);
+                    fs.Read(sys_op.file_bin, 0, (int)sys_op.file_len);
                     fs.Close();
                 }
                 if (load_path == ".ufw")
@@ -408,13 +408,13 @@ namespace tools
                     UInt32 flag_data = 0;
                     UInt32 inf_len = 0;
                     UInt32 crc_inf = 0;
-                    flag_data = (UInt32)(((UInt32)(sys_op.file_bin[10]))|((UInt32)(sys_op.file_bin[11])<<8)|((UInt32)(sys_op.file_bin[12])<<16)| ((UInt32)(sys_op.file_bin[13])<<24));
-                    inf_len = (UInt32)(((UInt32)(sys_op.file_bin[14])) | ((UInt32)(sys_op.file_bin[15]) << 8) | ((UInt32)(sys_op.file_bin[16]) << 16) | ((UInt32)(sys_op.file_bin[17]) << 24));
+                    flag_data = sys_op.file_bin[10] | ((UInt32)(sys_op.file_bin[11]) << 8) | ((UInt32)(sys_op.file_bin[12]) << 16) | ((UInt32)(sys_op.file_bin[13]) << 24);
+                    inf_len = sys_op.file_bin[14] | ((UInt32)(sys_op.file_bin[15]) << 8) | ((UInt32)(sys_op.file_bin[16]) << 16) | ((UInt32)(sys_op.file_bin[17]) << 24);
                     crc_inf = 0xFFFFFFFF;
-                    crc_inf = u16CRC_Calc16(0, sys_op.file_bin, (int)INF_OFFSET, (int)((UInt32)((UInt32)(sys_op.file_len) - INF_OFFSET)));
+                    crc_inf = u16CRC_Calc16(0, sys_op.file_bin, (int)INF_OFFSET, (int)(sys_op.file_len - INF_OFFSET));
                     crc_inf ^= ((UInt32)(u16CRC_Calc16(0, Rand_Table_CopyRight, 0, 8))) << 16;
                     crc32_inf = 0;
-                    crc32_inf = u16CRC_Calc16(0, sys_op.file_bin, (int)INF_OFFSET, (int)((UInt32)((UInt32)(sys_op.file_len) - INF_OFFSET)));
+                    crc32_inf = u16CRC_Calc16(0, sys_op.file_bin, (int)INF_OFFSET, (int)(sys_op.file_len - INF_OFFSET));
                     Console.WriteLine("crc_inf:0x{0:X},rdcrc_inf:0x{1:X},crc_inf_old:0x{2:X}", crc32_inf, inf_len, crc_inf);
                     
                     Console.WriteLine("crc_inf:0x{0:X},rdcrc_inf:0x{1:X},crc_inf_old:0x{2:X}", crc32_inf, inf_len, crc_inf);
@@ -476,7 +476,7 @@ namespace tools
 
                     try
                     {
-                        io.Write(upgrade, (int)0, upgrade.Length, WRITE_TIME_OUT);
+                        io.Write(upgrade, 0, upgrade.Length, WRITE_TIME_OUT);
                     }
                     catch (Exception err)
                     {
@@ -561,7 +561,7 @@ namespace tools
                         Console.WriteLine("filelen:{0}", sys_op.file_len);
                         for (i = 0; i < sys_op.file_len / pack_size; i++)
                         {
-                            io.Write(sys_op.file_bin, (int)(i * pack_size), (int)pack_size, WRITE_TIME_OUT);
+                            io.Write(sys_op.file_bin, (int)(i * pack_size), pack_size, WRITE_TIME_OUT);
                             this.Invoke(new EventHandler(delegate
                             {
                                 StripStatus_info.Text = tools.Properties.Resources.send_file + System.Convert.ToString(i) + "/" + System.Convert.ToString(sys_op.file_len / pack_size);
@@ -570,7 +570,7 @@ namespace tools
 
                             Application.DoEvents();
                         }
-                        i = (UInt32)(sys_op.file_len % pack_size);
+                        i = sys_op.file_len % pack_size;
                         if (i != 0)
                         {
                             io.Write(sys_op.file_bin, (int)((sys_op.file_len / pack_size) * pack_size), (int)i, WRITE_TIME_OUT);
@@ -616,7 +616,7 @@ namespace tools
                 using (System.IO.Stream fs = openFileDialog_program.OpenFile())
                 {
                     sys_op.file_len = (UInt32)fs.Length;
-                    fs.Read(sys_op.file_bin, (int)0, (int)sys_op.file_len);
+                    fs.Read(sys_op.file_bin, 0, (int)sys_op.file_len);
                     fs.Close();
                 }
 
@@ -627,19 +627,19 @@ namespace tools
                     UInt32 rdcrc32;
                     UInt32 crc32_inf;
                     UInt32 flag_data = 0;
-                    flag = (UInt32)(((UInt32)(sys_op.file_bin[1066])) | ((UInt32)(sys_op.file_bin[1067]) << 8) | ((UInt32)(sys_op.file_bin[1068]) << 16) | ((UInt32)(sys_op.file_bin[1069]) << 24));
+                    flag = sys_op.file_bin[1066] | ((UInt32)(sys_op.file_bin[1067]) << 8) | ((UInt32)(sys_op.file_bin[1068]) << 16) | ((UInt32)(sys_op.file_bin[1069]) << 24);
                     Console.WriteLine("flag:0x{0:x}", flag);
-                    rdcrc32 = (UInt32)(((UInt32)(sys_op.file_bin[1074])) | ((UInt32)(sys_op.file_bin[1075]) << 8) | ((UInt32)(sys_op.file_bin[1076]) << 16) | ((UInt32)(sys_op.file_bin[1077]) << 24));
+                    rdcrc32 = sys_op.file_bin[1074] | ((UInt32)(sys_op.file_bin[1075]) << 8) | ((UInt32)(sys_op.file_bin[1076]) << 16) | ((UInt32)(sys_op.file_bin[1077]) << 24);
                     crc32 = 0xFFFFFFFF;
-                    crc32 = u16CRC_Calc16(0, sys_op.file_bin, (int)INF_OFFSET, (int)1024);
-                    crc32 ^= u16CRC_Calc16(0, sys_op.file_bin, 1082, (int)((UInt32)((UInt32)(sys_op.file_len) - 1082)));
+                    crc32 = u16CRC_Calc16(0, sys_op.file_bin, (int)INF_OFFSET, 1024);
+                    crc32 ^= u16CRC_Calc16(0, sys_op.file_bin, 1082, (int)(sys_op.file_len - 1082));
                     crc32 |= ((UInt32)(u16CRC_Calc16(0, Rand_Table_CopyRight, 0, 8))) << 16;
                     Console.WriteLine("crc:0x{0:X},rdcrc:0x{1:X}", crc32, rdcrc32);
                     crc32_inf = 0;
                     UInt32 inf_len = 0;
-                    flag_data = (UInt32)(((UInt32)(sys_op.file_bin[10])) | ((UInt32)(sys_op.file_bin[11]) << 8) | ((UInt32)(sys_op.file_bin[12]) << 16) | ((UInt32)(sys_op.file_bin[13]) << 24));
-                    inf_len = (UInt32)(((UInt32)(sys_op.file_bin[14])) | ((UInt32)(sys_op.file_bin[15]) << 8) | ((UInt32)(sys_op.file_bin[16]) << 16) | ((UInt32)(sys_op.file_bin[17]) << 24));
-                    crc32_inf = u16CRC_Calc16(0, sys_op.file_bin, (int)INF_OFFSET, (int)((UInt32)((UInt32)(sys_op.file_len) - INF_OFFSET)));
+                    flag_data = sys_op.file_bin[10] | ((UInt32)(sys_op.file_bin[11]) << 8) | ((UInt32)(sys_op.file_bin[12]) << 16) | ((UInt32)(sys_op.file_bin[13]) << 24);
+                    inf_len = sys_op.file_bin[14] | ((UInt32)(sys_op.file_bin[15]) << 8) | ((UInt32)(sys_op.file_bin[16]) << 16) | ((UInt32)(sys_op.file_bin[17]) << 24);
+                    crc32_inf = u16CRC_Calc16(0, sys_op.file_bin, (int)INF_OFFSET, (int)(sys_op.file_len - INF_OFFSET));
                     crc32_inf ^= ((UInt32)(u16CRC_Calc16(0, Rand_Table_CopyRight, 0, 8))) << 16;
                     Console.WriteLine("crc_inf:0x{0:X},rdcrc_inf:0x{1:X}", crc32_inf, inf_len);
                     if ((crc32 == rdcrc32) && (flag == TAG_FLAG_DATA) && (crc32_inf == inf_len) && (flag_data == TAG_FLAG_DATA))
@@ -671,7 +671,7 @@ namespace tools
             pack[1] = 0xcc;
             pack[2] = 0xbb;
             pack[3] = 0xaa;
-            UInt32 nopack = (UInt32)(offset / 2048);
+            UInt32 nopack = offset / 2048;
             pack[4] = (byte)(nopack);
             pack[5] = (byte)(nopack >> 8);
             pack[6] = (byte)(nopack >> 16);
@@ -700,10 +700,10 @@ namespace tools
         void program_ack()
         {
 
-            UInt32 num = (UInt32)((ack[4]) | ((UInt32)(ack[5]) << 8) | ((UInt32)(ack[6]) << 16) | ((UInt32)(ack[7]) << 24));
+            UInt32 num = ack[4] | ((UInt32)(ack[5]) << 8) | ((UInt32)(ack[6]) << 16) | ((UInt32)(ack[7]) << 24);
             UInt32 i;
             ushort sum;
-            ushort rdsum = (ushort)(((ushort)(ack[10])) | ((ushort)(ack[11]) << 8));
+            ushort rdsum = (ushort)(ack[10] | (ack[11] << 8));
             sum = 0;
             for (i = 0; i < 10; i++)
             {
@@ -741,7 +741,7 @@ namespace tools
                         StripStatus_info.ForeColor = System.Drawing.Color.Black;
                         try
                         {
-                            io.Write(pack, (int)0, (int)2060, WRITE_TIME_OUT);
+                            io.Write(pack, 0, 2060, WRITE_TIME_OUT);
                         }
                         catch (Exception err)
                         {
@@ -771,7 +771,7 @@ namespace tools
                     StripStatus_info.ForeColor = System.Drawing.Color.Black;
                     try
                     {
-                        io.Write(pack, (int)0, (int)2060, WRITE_TIME_OUT);
+                        io.Write(pack, 0, 2060, WRITE_TIME_OUT);
                     }
                     catch (Exception err)
                     {
@@ -807,7 +807,7 @@ namespace tools
                 {
                     try
                     {
-                        io.Write(pack, (int)0, (int)2060, WRITE_TIME_OUT);
+                        io.Write(pack, 0, 2060, WRITE_TIME_OUT);
                     }
                     catch (Exception err)
                     {

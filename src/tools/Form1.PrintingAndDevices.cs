@@ -497,7 +497,7 @@ namespace tools
 
             int read_size = this.io.Read(this.sys_op.file_bin, 0, 2,6000);
             if (read_size >= 2) {
-                UInt16 num_of_file = (UInt16)((UInt16)(this.sys_op.file_bin[0]) | (UInt16)(this.sys_op.file_bin[1] << 8));
+                UInt16 num_of_file = (UInt16)(this.sys_op.file_bin[0] | (UInt16)(this.sys_op.file_bin[1] << 8));
                 this.textBox_file_num.Text = Convert.ToString(num_of_file);
                 Console.WriteLine("file_num:{0}", num_of_file);
                 this.StripStatus_info.Text = "dump files:"+this.textBox_file_num.Text;
@@ -530,9 +530,9 @@ namespace tools
                         if (read_size >= 4) {
 
                             
-                            UInt32 file_len = (UInt32)(this.sys_op.file_bin[0] | (UInt32)(this.sys_op.file_bin[1] << 8)|(UInt32)(this.sys_op.file_bin[2] << 16)| (UInt32)(this.sys_op.file_bin[3] << 24));//bin文件长度
+                            UInt32 file_len = this.sys_op.file_bin[0] | (UInt32)(this.sys_op.file_bin[1] << 8) | (UInt32)(this.sys_op.file_bin[2] << 16) | (UInt32)(this.sys_op.file_bin[3] << 24);//bin文件长度
 
-                            UInt32 time_out = (UInt32)(file_len / (10 * 1024));
+                            UInt32 time_out = file_len / (10 * 1024);
 
 
                             Console.WriteLine("file_{0}:{1}", nth, file_len);

@@ -142,7 +142,7 @@ namespace tools
                     if (true_cksum == cksum)
                     {
                         UInt32 dpi;
-                        dpi = ((UInt32)data[0] | ((UInt32)data[1] << 8));
+                        dpi = (data[0] | ((UInt32)data[1] << 8));
 
                         textBox_dpi.Text = dpi.ToString();
                         sys_op.mode = "";
@@ -191,8 +191,8 @@ namespace tools
             UInt16 cksum, total_cksum;
             int i;
 
-            head = ((UInt32)buf[0] | ((UInt32)buf[1] << 8) | ((UInt32)buf[2] << 16) | ((UInt32)buf[3] << 24));
-            cksum = (UInt16)(buf[254] | (UInt16)((UInt16)buf[255] << 8));
+            head = (buf[0] | ((UInt32)buf[1] << 8) | ((UInt32)buf[2] << 16) | ((UInt32)buf[3] << 24));
+            cksum = (UInt16)(buf[254] | (UInt16)(buf[255] << 8));
             total_cksum = 0;
             for (i = 0; i < 254; i++)
             {
@@ -378,8 +378,8 @@ namespace tools
                         Int16 tear_offset;
                         float print_offset;
 
-                        dpi = ((UInt32)data[0] | ((UInt32)data[1] << 8));
-                        tear_offset = unchecked((Int16)((UInt16)data[2] | ((UInt16)data[3] << 8)));
+                        dpi = (data[0] | ((UInt32)data[1] << 8));
+                        tear_offset = unchecked((Int16)(data[2] | (data[3] << 8)));
                         print_offset = (float)(25.4 * tear_offset / dpi);
                         textBox_dpi.Text = dpi.ToString();
                         textBox_print_offset.Text = print_offset.ToString("0.0");
@@ -471,7 +471,7 @@ namespace tools
                         UInt32 dpi;
                         Int16 tear_offset = 0;
                         float print_offset = 0;
-                        dpi = ((UInt32)data[0] | ((UInt32)data[1] << 8));
+                        dpi = (data[0] | ((UInt32)data[1] << 8));
 
                         textBox_dpi.Text = dpi.ToString();
                         sys_op.mode = "";
@@ -582,8 +582,8 @@ namespace tools
                         Int16 tear_offset;
                         float print_offset;
 
-                        dpi = ((UInt32)data[0] | ((UInt32)data[1] << 8));
-                        tear_offset = unchecked((Int16)((UInt16)data[2] | ((UInt16)data[3] << 8)));
+                        dpi = (data[0] | ((UInt32)data[1] << 8));
+                        tear_offset = unchecked((Int16)(data[2] | (data[3] << 8)));
                         print_offset = (float)(25.4 * tear_offset / dpi);
                         textBox_dpi.Text = dpi.ToString();
                         textBox_tear_offset.Text = print_offset.ToString("0.0");
@@ -675,7 +675,7 @@ namespace tools
                         UInt32 dpi;
                         Int16 tear_offset = 0;
                         float print_offset = 0;
-                        dpi = ((UInt32)data[0] | ((UInt32)data[1] << 8));
+                        dpi = (data[0] | ((UInt32)data[1] << 8));
 
                         textBox_dpi.Text = dpi.ToString();
                         sys_op.mode = "";

@@ -70,7 +70,7 @@ namespace tools
                 int index = 0;
 
                 byte[] rd_data = new byte[4];
-                uint TickCount = (uint)GetTickCount();
+                uint TickCount = GetTickCount();
                 while (sys_op.mode == "Program")
                 {
                     if (sys_op.state == "Ready")
@@ -160,7 +160,7 @@ namespace tools
                                         {
                                             MessageBox.Show(excep.Message);
                                         }
-                                        TickCount = (uint)GetTickCount();
+                                        TickCount = GetTickCount();
                                         index = 0;
                                         StripStatus_info.Text = "Retry Progrmma Cmd Times:" + Convert.ToString(sys_op.retry);
                                         StripStatus_info.ForeColor = Color.Black;
@@ -416,7 +416,7 @@ namespace tools
                     StripStatus_info.Text = "Send Fatory Progrom Cmd...";
                     StripStatus_info.ForeColor = Color.Black;
 
-                    uint TickCount = (uint)GetTickCount();
+                    uint TickCount = GetTickCount();
                     int len = 0;
 
                     byte[] rd_data = new byte[5];
