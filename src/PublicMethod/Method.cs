@@ -90,7 +90,7 @@ namespace PublicMethod
         }
 
         // MAC 地址转换，格式 XX:XX:XX:XX:XX:XX
-        public static bool mac_convert(Byte[] buf, int len, Byte[] ip_addr1, Byte[] ip_addr2, Byte[] ip_addr3, Byte[] ip_addr4, Byte[] ip_addr5, Byte[] ip_addr6)
+        public static bool mac_convert(Byte[] buf, int len, Byte[] mac_addr1, Byte[] mac_addr2, Byte[] mac_addr3, Byte[] mac_addr4, Byte[] mac_addr5, Byte[] mac_addr6)
         {
  
             int i;
@@ -109,32 +109,32 @@ namespace PublicMethod
                 {
                     if (loop == 0)
                     {
-                        ip_addr1[point] = buf[i];
+                        mac_addr1[point] = buf[i];
                         point++;
                     }
                     else if (loop == 1)
                     {
-                        ip_addr2[point] = buf[i];
+                        mac_addr2[point] = buf[i];
                         point++;
                     }
                     else if (loop == 2)
                     {
-                        ip_addr3[point] = buf[i];
+                        mac_addr3[point] = buf[i];
                         point++;
                     }
                     else if (loop == 3)
                     {
-                        ip_addr4[point] = buf[i];
+                        mac_addr4[point] = buf[i];
                         point++;
                     }
                     else if (loop == 4)
                     {
-                        ip_addr5[point] = buf[i];
+                        mac_addr5[point] = buf[i];
                         point++;
                     }
                     else if (loop == 5)
                     {
-                        ip_addr6[point] = buf[i];
+                        mac_addr6[point] = buf[i];
                         point++;
                     }
                 }

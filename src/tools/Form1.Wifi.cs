@@ -189,15 +189,15 @@ namespace tools
             ShowStatusMessage(Properties.Resources.read_wifi_config, Color.FromArgb(0, 255, 0));
 
             int flag;
-            byte[] MB = new byte[3];
+            byte[] rd_digit = new byte[3];
 
             ShowStatusMessage(Properties.Resources.read_wifi_mode, Color.FromArgb(0, 0, 255));
             io.SkipAvailable();
             io.Write(GetVarCmd.getvar_wifi_mode, 0, GetVarCmd.getvar_wifi_mode.Length, GARVANEX_WRITE_TIME_OUT);
-            flag = io.Read(MB, 0, MB.Length, GARVANEX_READ_TIME_OUT);
-            if (Method.if_contains_0d0a(MB, MB.Length) && flag > 0)
+            flag = io.Read(rd_digit, 0, rd_digit.Length, GARVANEX_READ_TIME_OUT);
+            if (Method.if_contains_0d0a(rd_digit, rd_digit.Length) && flag > 0)
             {
-                comboBox_wifi_mode.SelectedIndex = (MB[0] - 0x30);
+                comboBox_wifi_mode.SelectedIndex = (rd_digit[0] - 0x30);
                 ShowStatusMessage(Properties.Resources.read_wifi_mode_ok, Color.FromArgb(0, 255, 0));
             }
             else
@@ -206,42 +206,42 @@ namespace tools
                 return;
             }
 
-            Array.Clear(MB, 0, MB.Length);
+            Array.Clear(rd_digit, 0, rd_digit.Length);
             ShowStatusMessage(Properties.Resources.read_wifi_dhcp, Color.FromArgb(0, 0, 255));
             io.SkipAvailable();
             io.Write(GetVarCmd.getvar_wifi_dhcp, 0, GetVarCmd.getvar_wifi_dhcp.Length, GARVANEX_WRITE_TIME_OUT);
-            flag=io.Read(MB, 0, MB.Length, GARVANEX_READ_TIME_OUT);
-            if (Method.if_contains_0d0a(MB, MB.Length))
+            flag=io.Read(rd_digit, 0, rd_digit.Length, GARVANEX_READ_TIME_OUT);
+            if (Method.if_contains_0d0a(rd_digit, rd_digit.Length))
             {
-                comboBox_wifi_dhcp.SelectedIndex = (MB[0] - 0x30);
+                comboBox_wifi_dhcp.SelectedIndex = (rd_digit[0] - 0x30);
                 ShowStatusMessage(Properties.Resources.read_wifi_dhcp_ok, Color.FromArgb(0, 255, 0));
             }
 
 
-            Array.Clear(MB, 0, MB.Length);
+            Array.Clear(rd_digit, 0, rd_digit.Length);
             ShowStatusMessage(Properties.Resources.read_wifi_ap_suffix, Color.FromArgb(0, 0, 255));
             io.SkipAvailable();
             io.Write(GetVarCmd.getvar_wifi_suffix, 0, GetVarCmd.getvar_wifi_suffix.Length, GARVANEX_WRITE_TIME_OUT);
-            io.Read(MB, 0, MB.Length, GARVANEX_READ_TIME_OUT);
+            io.Read(rd_digit, 0, rd_digit.Length, GARVANEX_READ_TIME_OUT);
 
-            if (Method.if_contains_0d0a(MB, MB.Length))
+            if (Method.if_contains_0d0a(rd_digit, rd_digit.Length))
             {
-                comboBox_wifi_ap_suffix.SelectedIndex = (MB[0] - 0x30);
+                comboBox_wifi_ap_suffix.SelectedIndex = (rd_digit[0] - 0x30);
                 ShowStatusMessage(Properties.Resources.read_wifi_ap_suffix_ok, Color.FromArgb(0, 255, 0));
             }
             
 
 
-            byte[] MC = new byte[34];
+            byte[] rd_data = new byte[34];
 
             ShowStatusMessage(Properties.Resources.read_wifi_ssid, Color.FromArgb(0, 0, 255));
             io.SkipAvailable();
             io.Write(GetVarCmd.getvar_wifi_ssid, 0, GetVarCmd.getvar_wifi_ssid.Length, GARVANEX_WRITE_TIME_OUT);
-            flag=io.Read(MC, 0, MC.Length, GARVANEX_READ_TIME_OUT);
-            if (Method.if_contains_0d0a(MC, MC.Length))
+            flag=io.Read(rd_data, 0, rd_data.Length, GARVANEX_READ_TIME_OUT);
+            if (Method.if_contains_0d0a(rd_data, rd_data.Length))
             {
-                Method.format_para_anscii(MC, MC.Length);
-                textBox_wifi_ssid.Text = System.Text.Encoding.Default.GetString(MC).TrimEnd('\0');
+                Method.format_para_anscii(rd_data, rd_data.Length);
+                textBox_wifi_ssid.Text = System.Text.Encoding.Default.GetString(rd_data).TrimEnd('\0');
                 ShowStatusMessage(Properties.Resources.read_wifi_ssid_ok, Color.FromArgb(0, 255, 0));
 
                 Console.WriteLine("ssid text len {0:}", textBox_wifi_ssid.Text.Length);
@@ -251,121 +251,121 @@ namespace tools
             ShowStatusMessage(Properties.Resources.read_wifi_password, Color.FromArgb(0, 0, 255));
             io.SkipAvailable();
             io.Write(GetVarCmd.getvar_wifi_pwd, 0, GetVarCmd.getvar_wifi_pwd.Length, GARVANEX_WRITE_TIME_OUT);
-            flag=io.Read(MC, 0, MC.Length, GARVANEX_READ_TIME_OUT);
-            if (Method.if_contains_0d0a(MC, MC.Length))
+            flag=io.Read(rd_data, 0, rd_data.Length, GARVANEX_READ_TIME_OUT);
+            if (Method.if_contains_0d0a(rd_data, rd_data.Length))
             {
-                Method.format_para_anscii(MC, MC.Length);
-                textBox_wifi_password.Text = System.Text.Encoding.Default.GetString(MC).TrimEnd('\0');
+                Method.format_para_anscii(rd_data, rd_data.Length);
+                textBox_wifi_password.Text = System.Text.Encoding.Default.GetString(rd_data).TrimEnd('\0');
                 ShowStatusMessage(Properties.Resources.read_wifi_password_ok, Color.FromArgb(0, 255, 0));
 
                 Console.WriteLine("pwd text len {0:}", textBox_wifi_password.Text.Length);
             }
-            Array.Clear(MC, 0, MC.Length);
+            Array.Clear(rd_data, 0, rd_data.Length);
 
             ShowStatusMessage(Properties.Resources.read_wifi_ip, Color.FromArgb(0, 0, 255));
             io.SkipAvailable();
             io.Write(GetVarCmd.getvar_wifi_ipaddr, 0, GetVarCmd.getvar_wifi_ipaddr.Length, GARVANEX_WRITE_TIME_OUT);
-            flag=io.Read(MC, 0, MC.Length, GARVANEX_READ_TIME_OUT);
-            if (Method.if_contains_0d0a(MC, MC.Length))
+            flag=io.Read(rd_data, 0, rd_data.Length, GARVANEX_READ_TIME_OUT);
+            if (Method.if_contains_0d0a(rd_data, rd_data.Length))
             {
-                byte[] MD1 = new byte[4];
-                byte[] MD2 = new byte[4];
-                byte[] MD3 = new byte[4];
-                byte[] MD4 = new byte[4];
-                Array.Clear(MD1, 0, MD1.Length);
-                Array.Clear(MD2, 0, MD1.Length);
-                Array.Clear(MD3, 0, MD1.Length);
-                Array.Clear(MD4, 0, MD1.Length);
-                Method.format_para_anscii(MC, MC.Length);
+                byte[] ip_addr1 = new byte[4];
+                byte[] ip_addr2 = new byte[4];
+                byte[] ip_addr3 = new byte[4];
+                byte[] ip_addr4 = new byte[4];
+                Array.Clear(ip_addr1, 0, ip_addr1.Length);
+                Array.Clear(ip_addr2, 0, ip_addr1.Length);
+                Array.Clear(ip_addr3, 0, ip_addr1.Length);
+                Array.Clear(ip_addr4, 0, ip_addr1.Length);
+                Method.format_para_anscii(rd_data, rd_data.Length);
 
-                Method.ip_addr_convert(MC, MC.Length, MD1, MD2, MD3, MD4);
-                textBox_wifi_ip1.Text = System.Text.Encoding.Default.GetString(MD1).TrimEnd('\0');
-                textBox_wifi_ip2.Text = System.Text.Encoding.Default.GetString(MD2).TrimEnd('\0');
-                textBox_wifi_ip3.Text = System.Text.Encoding.Default.GetString(MD3).TrimEnd('\0');
-                textBox_wifi_ip4.Text = System.Text.Encoding.Default.GetString(MD4).TrimEnd('\0');
+                Method.ip_addr_convert(rd_data, rd_data.Length, ip_addr1, ip_addr2, ip_addr3, ip_addr4);
+                textBox_wifi_ip1.Text = System.Text.Encoding.Default.GetString(ip_addr1).TrimEnd('\0');
+                textBox_wifi_ip2.Text = System.Text.Encoding.Default.GetString(ip_addr2).TrimEnd('\0');
+                textBox_wifi_ip3.Text = System.Text.Encoding.Default.GetString(ip_addr3).TrimEnd('\0');
+                textBox_wifi_ip4.Text = System.Text.Encoding.Default.GetString(ip_addr4).TrimEnd('\0');
                 ShowStatusMessage(Properties.Resources.read_wifi_ip_ok, Color.FromArgb(0, 255, 0));
 
                 Console.WriteLine("ip text len {0:}", textBox_wifi_ip1.Text.Length);
             }
-            Array.Clear(MC, 0, MC.Length);
+            Array.Clear(rd_data, 0, rd_data.Length);
 
             ShowStatusMessage(Properties.Resources.read_wifi_netmask, Color.FromArgb(0, 0, 255));
             io.SkipAvailable();
             io.Write(GetVarCmd.getvar_wifi_netmask, 0, GetVarCmd.getvar_wifi_netmask.Length, GARVANEX_WRITE_TIME_OUT);
-            flag=io.Read(MC, 0, MC.Length, GARVANEX_READ_TIME_OUT);
-            if (Method.if_contains_0d0a(MC, MC.Length))
+            flag=io.Read(rd_data, 0, rd_data.Length, GARVANEX_READ_TIME_OUT);
+            if (Method.if_contains_0d0a(rd_data, rd_data.Length))
             {
-                byte[] MD1 = new byte[4];
-                byte[] MD2 = new byte[4];
-                byte[] MD3 = new byte[4];
-                byte[] MD4 = new byte[4];
-                Array.Clear(MD1, 0, MD1.Length);
-                Array.Clear(MD2, 0, MD1.Length);
-                Array.Clear(MD3, 0, MD1.Length);
-                Array.Clear(MD4, 0, MD1.Length);
-                Method.format_para_anscii(MC, MC.Length);
+                byte[] ip_addr1 = new byte[4];
+                byte[] ip_addr2 = new byte[4];
+                byte[] ip_addr3 = new byte[4];
+                byte[] ip_addr4 = new byte[4];
+                Array.Clear(ip_addr1, 0, ip_addr1.Length);
+                Array.Clear(ip_addr2, 0, ip_addr1.Length);
+                Array.Clear(ip_addr3, 0, ip_addr1.Length);
+                Array.Clear(ip_addr4, 0, ip_addr1.Length);
+                Method.format_para_anscii(rd_data, rd_data.Length);
 
-                Method.ip_addr_convert(MC, MC.Length, MD1, MD2, MD3, MD4);
-                textBox_wifi_mask1.Text = System.Text.Encoding.Default.GetString(MD1).TrimEnd('\0');
-                textBox_wifi_mask2.Text = System.Text.Encoding.Default.GetString(MD2).TrimEnd('\0');
-                textBox_wifi_mask3.Text = System.Text.Encoding.Default.GetString(MD3).TrimEnd('\0');
-                textBox_wifi_mask4.Text = System.Text.Encoding.Default.GetString(MD4).TrimEnd('\0');
+                Method.ip_addr_convert(rd_data, rd_data.Length, ip_addr1, ip_addr2, ip_addr3, ip_addr4);
+                textBox_wifi_mask1.Text = System.Text.Encoding.Default.GetString(ip_addr1).TrimEnd('\0');
+                textBox_wifi_mask2.Text = System.Text.Encoding.Default.GetString(ip_addr2).TrimEnd('\0');
+                textBox_wifi_mask3.Text = System.Text.Encoding.Default.GetString(ip_addr3).TrimEnd('\0');
+                textBox_wifi_mask4.Text = System.Text.Encoding.Default.GetString(ip_addr4).TrimEnd('\0');
                 ShowStatusMessage(Properties.Resources.read_wifi_ip_ok, Color.FromArgb(0, 255, 0));
             }
-            Array.Clear(MC, 0, MC.Length);
+            Array.Clear(rd_data, 0, rd_data.Length);
 
             ShowStatusMessage(Properties.Resources.read_wifi_gateway, Color.FromArgb(0, 0, 255));
             io.SkipAvailable();
             io.Write(GetVarCmd.getvar_wifi_gateway, 0, GetVarCmd.getvar_wifi_gateway.Length, GARVANEX_WRITE_TIME_OUT);
-            flag=io.Read(MC, 0, MC.Length, GARVANEX_READ_TIME_OUT);
-            if (Method.if_contains_0d0a(MC, MC.Length))
+            flag=io.Read(rd_data, 0, rd_data.Length, GARVANEX_READ_TIME_OUT);
+            if (Method.if_contains_0d0a(rd_data, rd_data.Length))
             {
-                byte[] MD1 = new byte[4];
-                byte[] MD2 = new byte[4];
-                byte[] MD3 = new byte[4];
-                byte[] MD4 = new byte[4];
-                Array.Clear(MD1, 0, MD1.Length);
-                Array.Clear(MD2, 0, MD1.Length);
-                Array.Clear(MD3, 0, MD1.Length);
-                Array.Clear(MD4, 0, MD1.Length);
-                Method.format_para_anscii(MC, MC.Length);
+                byte[] ip_addr1 = new byte[4];
+                byte[] ip_addr2 = new byte[4];
+                byte[] ip_addr3 = new byte[4];
+                byte[] ip_addr4 = new byte[4];
+                Array.Clear(ip_addr1, 0, ip_addr1.Length);
+                Array.Clear(ip_addr2, 0, ip_addr1.Length);
+                Array.Clear(ip_addr3, 0, ip_addr1.Length);
+                Array.Clear(ip_addr4, 0, ip_addr1.Length);
+                Method.format_para_anscii(rd_data, rd_data.Length);
 
-                Method.ip_addr_convert(MC, MC.Length, MD1, MD2, MD3, MD4);
-                textBox_wifi_gateway1.Text = System.Text.Encoding.Default.GetString(MD1).TrimEnd('\0');
-                textBox_wifi_gateway2.Text = System.Text.Encoding.Default.GetString(MD2).TrimEnd('\0');
-                textBox_wifi_gateway3.Text = System.Text.Encoding.Default.GetString(MD3).TrimEnd('\0');
-                textBox_wifi_gateway4.Text = System.Text.Encoding.Default.GetString(MD4).TrimEnd('\0');
+                Method.ip_addr_convert(rd_data, rd_data.Length, ip_addr1, ip_addr2, ip_addr3, ip_addr4);
+                textBox_wifi_gateway1.Text = System.Text.Encoding.Default.GetString(ip_addr1).TrimEnd('\0');
+                textBox_wifi_gateway2.Text = System.Text.Encoding.Default.GetString(ip_addr2).TrimEnd('\0');
+                textBox_wifi_gateway3.Text = System.Text.Encoding.Default.GetString(ip_addr3).TrimEnd('\0');
+                textBox_wifi_gateway4.Text = System.Text.Encoding.Default.GetString(ip_addr4).TrimEnd('\0');
                 ShowStatusMessage(Properties.Resources.read_wifi_gateway_ok, Color.FromArgb(0, 255, 0));
             }
-            Array.Clear(MC, 0, MC.Length);
+            Array.Clear(rd_data, 0, rd_data.Length);
 
             ShowStatusMessage(Properties.Resources.read_wifi_mac, Color.FromArgb(0, 0, 255));
             io.SkipAvailable();
             io.Write(GetVarCmd.getvar_wifi_mac, 0, GetVarCmd.getvar_wifi_mac.Length, GARVANEX_WRITE_TIME_OUT);
-            flag=io.Read(MC, 0, MC.Length, GARVANEX_READ_TIME_OUT);
-            if (Method.if_contains_0d0a(MC, MC.Length))
+            flag=io.Read(rd_data, 0, rd_data.Length, GARVANEX_READ_TIME_OUT);
+            if (Method.if_contains_0d0a(rd_data, rd_data.Length))
             {
-                byte[] MD1 = new byte[4];
-                byte[] MD2 = new byte[4];
-                byte[] MD3 = new byte[4];
-                byte[] MD4 = new byte[4];
-                byte[] MD5 = new byte[4];
-                byte[] MD6 = new byte[4];
-                Array.Clear(MD1, 0, MD1.Length);
-                Array.Clear(MD2, 0, MD2.Length);
-                Array.Clear(MD3, 0, MD3.Length);
-                Array.Clear(MD4, 0, MD4.Length);
-                Array.Clear(MD5, 0, MD5.Length);
-                Array.Clear(MD6, 0, MD6.Length);
-                Method.format_para_anscii(MC, MC.Length);
+                byte[] mac_addr1 = new byte[4];
+                byte[] mac_addr2 = new byte[4];
+                byte[] mac_addr3 = new byte[4];
+                byte[] mac_addr4 = new byte[4];
+                byte[] mac_addr5 = new byte[4];
+                byte[] mac_addr6 = new byte[4];
+                Array.Clear(mac_addr1, 0, mac_addr1.Length);
+                Array.Clear(mac_addr2, 0, mac_addr2.Length);
+                Array.Clear(mac_addr3, 0, mac_addr3.Length);
+                Array.Clear(mac_addr4, 0, mac_addr4.Length);
+                Array.Clear(mac_addr5, 0, mac_addr5.Length);
+                Array.Clear(mac_addr6, 0, mac_addr6.Length);
+                Method.format_para_anscii(rd_data, rd_data.Length);
 
-                Method.mac_convert(MC, MC.Length, MD1, MD2, MD3, MD4, MD5, MD6);
-                textBox_wifi_mac1.Text = System.Text.Encoding.Default.GetString(MD1).TrimEnd('\0');
-                textBox_wifi_mac2.Text = System.Text.Encoding.Default.GetString(MD2).TrimEnd('\0');
-                textBox_wifi_mac3.Text = System.Text.Encoding.Default.GetString(MD3).TrimEnd('\0');
-                textBox_wifi_mac4.Text = System.Text.Encoding.Default.GetString(MD4).TrimEnd('\0');
-                textBox_wifi_mac5.Text = System.Text.Encoding.Default.GetString(MD5).TrimEnd('\0');
-                textBox_wifi_mac6.Text = System.Text.Encoding.Default.GetString(MD6).TrimEnd('\0');
+                Method.mac_convert(rd_data, rd_data.Length, mac_addr1, mac_addr2, mac_addr3, mac_addr4, mac_addr5, mac_addr6);
+                textBox_wifi_mac1.Text = System.Text.Encoding.Default.GetString(mac_addr1).TrimEnd('\0');
+                textBox_wifi_mac2.Text = System.Text.Encoding.Default.GetString(mac_addr2).TrimEnd('\0');
+                textBox_wifi_mac3.Text = System.Text.Encoding.Default.GetString(mac_addr3).TrimEnd('\0');
+                textBox_wifi_mac4.Text = System.Text.Encoding.Default.GetString(mac_addr4).TrimEnd('\0');
+                textBox_wifi_mac5.Text = System.Text.Encoding.Default.GetString(mac_addr5).TrimEnd('\0');
+                textBox_wifi_mac6.Text = System.Text.Encoding.Default.GetString(mac_addr6).TrimEnd('\0');
                 ShowStatusMessage(Properties.Resources.read_wifi_mac_ok, Color.FromArgb(0, 255, 0));
             }
 
@@ -380,40 +380,40 @@ namespace tools
 
             ShowStatusMessage(Properties.Resources.write_wifi_config, Color.FromArgb(0, 255, 0));
 
-            byte[] MA = new byte[132];
-            byte[] MC = new byte[34];
-            int MI;
+            byte[] data_buf = new byte[132];
+            byte[] tmp_array = new byte[34];
+            int len;
             if (comboBox_wifi_mode.SelectedIndex >= 0)
             {
                 ShowStatusMessage(Properties.Resources.write_wifi_mode, Color.FromArgb(0, 0, 255));
-                Array.Clear(MA, 0, MA.Length);
-                MI = 0;
-                Array.Copy(SetVarCmd.setvar_wifi_mode, 0, MA, MI, SetVarCmd.setvar_wifi_mode.Length);
-                MI += SetVarCmd.setvar_wifi_mode.Length;
-                MA[MI++] = (byte)'"';
-                MA[MI++] = (byte)(comboBox_wifi_mode.SelectedIndex + 0x30);
-                MA[MI++] = (byte)'"';
-                MA[MI++] = (byte)'\r';
-                MA[MI++] = (byte)'\n';
+                Array.Clear(data_buf, 0, data_buf.Length);
+                len = 0;
+                Array.Copy(SetVarCmd.setvar_wifi_mode, 0, data_buf, len, SetVarCmd.setvar_wifi_mode.Length);
+                len += SetVarCmd.setvar_wifi_mode.Length;
+                data_buf[len++] = (byte)'"';
+                data_buf[len++] = (byte)(comboBox_wifi_mode.SelectedIndex + 0x30);
+                data_buf[len++] = (byte)'"';
+                data_buf[len++] = (byte)'\r';
+                data_buf[len++] = (byte)'\n';
                 io.SkipAvailable();
-                io.Write(MA, 0, MI, GARVANEX_WRITE_TIME_OUT);
+                io.Write(data_buf, 0, len, GARVANEX_WRITE_TIME_OUT);
             }
 
 
             if (comboBox_wifi_dhcp.SelectedIndex >= 0)
             {
                 ShowStatusMessage(Properties.Resources.write_wifi_dhcp, Color.FromArgb(0, 0, 255));
-                Array.Clear(MA, 0, MA.Length);
-                MI = 0;
-                Array.Copy(SetVarCmd.setvar_wifi_dhcp, 0, MA, MI, SetVarCmd.setvar_wifi_dhcp.Length);
-                MI += SetVarCmd.setvar_wifi_dhcp.Length;
-                MA[MI++] = (byte)'"';
-                MA[MI++] = (byte)(comboBox_wifi_dhcp.SelectedIndex + 0x30);
-                MA[MI++] = (byte)'"';
-                MA[MI++] = (byte)'\r';
-                MA[MI++] = (byte)'\n';
+                Array.Clear(data_buf, 0, data_buf.Length);
+                len = 0;
+                Array.Copy(SetVarCmd.setvar_wifi_dhcp, 0, data_buf, len, SetVarCmd.setvar_wifi_dhcp.Length);
+                len += SetVarCmd.setvar_wifi_dhcp.Length;
+                data_buf[len++] = (byte)'"';
+                data_buf[len++] = (byte)(comboBox_wifi_dhcp.SelectedIndex + 0x30);
+                data_buf[len++] = (byte)'"';
+                data_buf[len++] = (byte)'\r';
+                data_buf[len++] = (byte)'\n';
                 io.SkipAvailable();
-                io.Write(MA, 0, MI, GARVANEX_WRITE_TIME_OUT);
+                io.Write(data_buf, 0, len, GARVANEX_WRITE_TIME_OUT);
             }
             else
             {
@@ -424,138 +424,138 @@ namespace tools
             if (comboBox_wifi_ap_suffix.SelectedIndex >= 0)
             {
                 ShowStatusMessage(Properties.Resources.write_wifi_ap_suffix, Color.FromArgb(0, 0, 255));
-                Array.Clear(MA, 0, MA.Length);
-                MI = 0;
-                Array.Copy(SetVarCmd.setvar_wifi_suffix, 0, MA, MI, SetVarCmd.setvar_wifi_suffix.Length);
-                MI += SetVarCmd.setvar_wifi_suffix.Length;
-                MA[MI++] = (byte)'"';
-                MA[MI++] = (byte)(comboBox_wifi_ap_suffix.SelectedIndex + 0x30);
-                MA[MI++] = (byte)'"';
-                MA[MI++] = (byte)'\r';
-                MA[MI++] = (byte)'\n';
+                Array.Clear(data_buf, 0, data_buf.Length);
+                len = 0;
+                Array.Copy(SetVarCmd.setvar_wifi_suffix, 0, data_buf, len, SetVarCmd.setvar_wifi_suffix.Length);
+                len += SetVarCmd.setvar_wifi_suffix.Length;
+                data_buf[len++] = (byte)'"';
+                data_buf[len++] = (byte)(comboBox_wifi_ap_suffix.SelectedIndex + 0x30);
+                data_buf[len++] = (byte)'"';
+                data_buf[len++] = (byte)'\r';
+                data_buf[len++] = (byte)'\n';
                 io.SkipAvailable();
-                io.Write(MA, 0, MI, GARVANEX_WRITE_TIME_OUT);
+                io.Write(data_buf, 0, len, GARVANEX_WRITE_TIME_OUT);
             }
 
 
             if (textBox_wifi_ssid.Text != "")
             {
-                Array.Clear(MA, 0, MA.Length);
-                Array.Clear(MC, 0, MC.Length);
-                MI = 0;
+                Array.Clear(data_buf, 0, data_buf.Length);
+                Array.Clear(tmp_array, 0, tmp_array.Length);
+                len = 0;
                 int byte_len = 0;
-                Array.Copy(SetVarCmd.setvar_wifi_ssid, 0, MA, MI, SetVarCmd.setvar_wifi_ssid.Length);
-                MI += SetVarCmd.setvar_wifi_ssid.Length;
-                MA[MI++] = (byte)'"';
-                MC = System.Text.Encoding.Default.GetBytes(textBox_wifi_ssid.Text);
-                byte_len = Method.GetNonEmptyCount(MC);
+                Array.Copy(SetVarCmd.setvar_wifi_ssid, 0, data_buf, len, SetVarCmd.setvar_wifi_ssid.Length);
+                len += SetVarCmd.setvar_wifi_ssid.Length;
+                data_buf[len++] = (byte)'"';
+                tmp_array = System.Text.Encoding.Default.GetBytes(textBox_wifi_ssid.Text);
+                byte_len = Method.GetNonEmptyCount(tmp_array);
 
-                Array.Copy(MC, 0, MA, MI, byte_len);
-                MI += byte_len;
-                MA[MI++] = (byte)'"';
-                MA[MI++] = (byte)'\r';
-                MA[MI++] = (byte)'\n';
+                Array.Copy(tmp_array, 0, data_buf, len, byte_len);
+                len += byte_len;
+                data_buf[len++] = (byte)'"';
+                data_buf[len++] = (byte)'\r';
+                data_buf[len++] = (byte)'\n';
                 ShowStatusMessage(Properties.Resources.write_wifi_ssid, Color.FromArgb(0, 0, 255));
                 io.SkipAvailable();
-                io.Write(MA, 0, MI, GARVANEX_WRITE_TIME_OUT);
+                io.Write(data_buf, 0, len, GARVANEX_WRITE_TIME_OUT);
             }
 
-            Array.Clear(MA, 0, MA.Length);
-            Array.Clear(MC, 0, MC.Length);
-            MI = 0;
+            Array.Clear(data_buf, 0, data_buf.Length);
+            Array.Clear(tmp_array, 0, tmp_array.Length);
+            len = 0;
             int byte_len_2 = 0;
-            Array.Copy(SetVarCmd.setvar_wifi_pwd, 0, MA, MI, SetVarCmd.setvar_wifi_pwd.Length);
-            MI += SetVarCmd.setvar_wifi_pwd.Length;
-            MA[MI++] = (byte)'"';
-            MC = System.Text.Encoding.Default.GetBytes(textBox_wifi_password.Text);
-            byte_len_2 = Method.GetNonEmptyCount(MC);
-            Array.Copy(MC, 0, MA, MI, byte_len_2);
-            MI += byte_len_2;
-            MA[MI++] = (byte)'"';
-            MA[MI++] = (byte)'\r';
-            MA[MI++] = (byte)'\n';
+            Array.Copy(SetVarCmd.setvar_wifi_pwd, 0, data_buf, len, SetVarCmd.setvar_wifi_pwd.Length);
+            len += SetVarCmd.setvar_wifi_pwd.Length;
+            data_buf[len++] = (byte)'"';
+            tmp_array = System.Text.Encoding.Default.GetBytes(textBox_wifi_password.Text);
+            byte_len_2 = Method.GetNonEmptyCount(tmp_array);
+            Array.Copy(tmp_array, 0, data_buf, len, byte_len_2);
+            len += byte_len_2;
+            data_buf[len++] = (byte)'"';
+            data_buf[len++] = (byte)'\r';
+            data_buf[len++] = (byte)'\n';
             ShowStatusMessage(Properties.Resources.write_wifi_password, Color.FromArgb(0, 0, 255));
             io.SkipAvailable();
-            io.Write(MA, 0, MI, GARVANEX_WRITE_TIME_OUT);
+            io.Write(data_buf, 0, len, GARVANEX_WRITE_TIME_OUT);
 
 
             if ((textBox_wifi_ip1.Text != "") && (textBox_wifi_ip2.Text != "") && (textBox_wifi_ip3.Text != "") && (textBox_wifi_ip4.Text != ""))
             {
-                Array.Clear(MA, 0, MA.Length);
-                MI = 0;
+                Array.Clear(data_buf, 0, data_buf.Length);
+                len = 0;
                 int byte_len3 = 0;
-                Array.Copy(SetVarCmd.setvar_wifi_ipaddr, 0, MA, MI, SetVarCmd.setvar_wifi_ipaddr.Length);
-                MI += SetVarCmd.setvar_wifi_ipaddr.Length;
-                MA[MI++] = (byte)'"';
+                Array.Copy(SetVarCmd.setvar_wifi_ipaddr, 0, data_buf, len, SetVarCmd.setvar_wifi_ipaddr.Length);
+                len += SetVarCmd.setvar_wifi_ipaddr.Length;
+                data_buf[len++] = (byte)'"';
                 string str = textBox_wifi_ip1.Text.Replace("\0", "") + "."
                     + textBox_wifi_ip2.Text.Replace("\0", "") + "."
                     + textBox_wifi_ip3.Text.Replace("\0", "") + "."
                     + textBox_wifi_ip4.Text;
-                MC = System.Text.Encoding.Default.GetBytes(str);
-                byte_len3 = Method.GetNonEmptyCount(MC);
+                tmp_array = System.Text.Encoding.Default.GetBytes(str);
+                byte_len3 = Method.GetNonEmptyCount(tmp_array);
 
-                Array.Copy(MC, 0, MA, MI, byte_len3);
-                MI += byte_len3;
-                MA[MI++] = (byte)'"';
-                MA[MI++] = (byte)'\r';
-                MA[MI++] = (byte)'\n';
+                Array.Copy(tmp_array, 0, data_buf, len, byte_len3);
+                len += byte_len3;
+                data_buf[len++] = (byte)'"';
+                data_buf[len++] = (byte)'\r';
+                data_buf[len++] = (byte)'\n';
                 ShowStatusMessage(Properties.Resources.write_wifi_ip, Color.FromArgb(0, 0, 255));
                 io.SkipAvailable();
-                io.Write(MA, 0, MI, GARVANEX_WRITE_TIME_OUT);
+                io.Write(data_buf, 0, len, GARVANEX_WRITE_TIME_OUT);
             }
 
 
             if ((textBox_wifi_mask1.Text != "") && (textBox_wifi_mask2.Text != "") && (textBox_wifi_mask3.Text != "") && (textBox_wifi_mask4.Text != ""))
             {
-                Array.Clear(MA, 0, MA.Length);
-                Array.Clear(MC, 0, MC.Length);
-                MI = 0;
+                Array.Clear(data_buf, 0, data_buf.Length);
+                Array.Clear(tmp_array, 0, tmp_array.Length);
+                len = 0;
                 int byte_len4 = 0;
-                Array.Copy(SetVarCmd.setvar_wifi_netmask, 0, MA, MI, SetVarCmd.setvar_wifi_netmask.Length);
-                MI += SetVarCmd.setvar_wifi_netmask.Length;
-                MA[MI++] = (byte)'"';
+                Array.Copy(SetVarCmd.setvar_wifi_netmask, 0, data_buf, len, SetVarCmd.setvar_wifi_netmask.Length);
+                len += SetVarCmd.setvar_wifi_netmask.Length;
+                data_buf[len++] = (byte)'"';
                 string str = textBox_wifi_mask1.Text.Replace("\0", "") + "."
                     + textBox_wifi_mask2.Text.Replace("\0", "") + "."
                     + textBox_wifi_mask3.Text.Replace("\0", "") + "."
                     + textBox_wifi_mask4.Text;
-                MC = System.Text.Encoding.Default.GetBytes(str);
-                byte_len4 = Method.GetNonEmptyCount(MC);
+                tmp_array = System.Text.Encoding.Default.GetBytes(str);
+                byte_len4 = Method.GetNonEmptyCount(tmp_array);
 
-                Array.Copy(MC, 0, MA, MI, byte_len4);
-                MI += byte_len4;
-                MA[MI++] = (byte)'"';
-                MA[MI++] = (byte)'\r';
-                MA[MI++] = (byte)'\n';
+                Array.Copy(tmp_array, 0, data_buf, len, byte_len4);
+                len += byte_len4;
+                data_buf[len++] = (byte)'"';
+                data_buf[len++] = (byte)'\r';
+                data_buf[len++] = (byte)'\n';
                 ShowStatusMessage(Properties.Resources.write_wifi_netmask, Color.FromArgb(0, 0, 255));
                 io.SkipAvailable();
-                io.Write(MA, 0, MI, GARVANEX_WRITE_TIME_OUT);
+                io.Write(data_buf, 0, len, GARVANEX_WRITE_TIME_OUT);
             }
 
 
             if ((textBox_wifi_gateway1.Text != "") && (textBox_wifi_gateway2.Text != "") && (textBox_wifi_gateway3.Text != "") && (textBox_wifi_gateway4.Text != ""))
             {
-                Array.Clear(MA, 0, MA.Length);
-                Array.Clear(MC, 0, MC.Length);
-                MI = 0;
+                Array.Clear(data_buf, 0, data_buf.Length);
+                Array.Clear(tmp_array, 0, tmp_array.Length);
+                len = 0;
                 int byte_len5 = 0;
-                Array.Copy(SetVarCmd.setvar_wifi_gateway, 0, MA, MI, SetVarCmd.setvar_wifi_gateway.Length);
-                MI += SetVarCmd.setvar_wifi_gateway.Length;
-                MA[MI++] = (byte)'"';
+                Array.Copy(SetVarCmd.setvar_wifi_gateway, 0, data_buf, len, SetVarCmd.setvar_wifi_gateway.Length);
+                len += SetVarCmd.setvar_wifi_gateway.Length;
+                data_buf[len++] = (byte)'"';
                 string str = textBox_wifi_gateway1.Text.Replace("\0", "") + "."
                     + textBox_wifi_gateway2.Text.Replace("\0", "") + "."
                     + textBox_wifi_gateway3.Text.Replace("\0", "") + "."
                     + textBox_wifi_gateway4.Text;
-                MC = System.Text.Encoding.Default.GetBytes(str);
-                byte_len5 = Method.GetNonEmptyCount(MC);
+                tmp_array = System.Text.Encoding.Default.GetBytes(str);
+                byte_len5 = Method.GetNonEmptyCount(tmp_array);
 
-                Array.Copy(MC, 0, MA, MI, byte_len5);
-                MI += byte_len5;
-                MA[MI++] = (byte)'"';
-                MA[MI++] = (byte)'\r';
-                MA[MI++] = (byte)'\n';
+                Array.Copy(tmp_array, 0, data_buf, len, byte_len5);
+                len += byte_len5;
+                data_buf[len++] = (byte)'"';
+                data_buf[len++] = (byte)'\r';
+                data_buf[len++] = (byte)'\n';
                 ShowStatusMessage(Properties.Resources.write_wifi_gateway, Color.FromArgb(0, 0, 255));
                 io.SkipAvailable();
-                io.Write(MA, 0, MI, GARVANEX_WRITE_TIME_OUT);
+                io.Write(data_buf, 0, len, GARVANEX_WRITE_TIME_OUT);
             }
 
             if (factory_start)
@@ -563,30 +563,30 @@ namespace tools
                 io.Write(SetVarCmd.setvar_factory_open, 0, SetVarCmd.setvar_factory_open.Length, GARVANEX_WRITE_TIME_OUT);
                 if (((textBox_wifi_mac1.Text != "") && (textBox_wifi_mac2.Text != "") && (textBox_wifi_mac3.Text != "") && (textBox_wifi_mac4.Text != "") && (textBox_wifi_mac5.Text != "") && (textBox_wifi_mac6.Text != "")) == true)
                 {
-                    Array.Clear(MA, 0, MA.Length);
-                    Array.Clear(MC, 0, MC.Length);
-                    MI = 0;
+                    Array.Clear(data_buf, 0, data_buf.Length);
+                    Array.Clear(tmp_array, 0, tmp_array.Length);
+                    len = 0;
                     int byte_len5 = 0;
-                    Array.Copy(SetVarCmd.setvar_wifi_mac, 0, MA, MI, SetVarCmd.setvar_wifi_mac.Length);
-                    MI += SetVarCmd.setvar_wifi_mac.Length;
-                    MA[MI++] = (byte)'"';
+                    Array.Copy(SetVarCmd.setvar_wifi_mac, 0, data_buf, len, SetVarCmd.setvar_wifi_mac.Length);
+                    len += SetVarCmd.setvar_wifi_mac.Length;
+                    data_buf[len++] = (byte)'"';
                     string mac_str = textBox_wifi_mac1.Text.Replace("\0", "").ToUpper() + ":"
                         + textBox_wifi_mac2.Text.Replace("\0", "").ToUpper() + ":"
                         + textBox_wifi_mac3.Text.Replace("\0", "").ToUpper() + ":"
                         + textBox_wifi_mac4.Text.Replace("\0", "").ToUpper() + ":"
                         + textBox_wifi_mac5.Text.Replace("\0", "").ToUpper() + ":"
                         + textBox_wifi_mac6.Text;
-                    MC = System.Text.Encoding.Default.GetBytes(mac_str);
-                    byte_len5 = Method.GetNonEmptyCount(MC);
-                    Array.Copy(MC, 0, MA, MI, byte_len5);
+                    tmp_array = System.Text.Encoding.Default.GetBytes(mac_str);
+                    byte_len5 = Method.GetNonEmptyCount(tmp_array);
+                    Array.Copy(tmp_array, 0, data_buf, len, byte_len5);
                     Console.WriteLine("mac_str {0:} {1:}:" + mac_str, mac_str.Length, byte_len5);
-                    MI += byte_len5;
-                    MA[MI++] = (byte)'"';
-                    MA[MI++] = (byte)'\r';
-                    MA[MI++] = (byte)'\n';
+                    len += byte_len5;
+                    data_buf[len++] = (byte)'"';
+                    data_buf[len++] = (byte)'\r';
+                    data_buf[len++] = (byte)'\n';
                     ShowStatusMessage(Properties.Resources.write_wifi_mac, Color.FromArgb(0, 0, 255));
                     io.SkipAvailable();
-                    io.Write(MA, 0, MI, GARVANEX_WRITE_TIME_OUT);
+                    io.Write(data_buf, 0, len, GARVANEX_WRITE_TIME_OUT);
                 }
                 io.Write(SetVarCmd.setvar_factory_close, 0, SetVarCmd.setvar_factory_close.Length, GARVANEX_WRITE_TIME_OUT);
             }
