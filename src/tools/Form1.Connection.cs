@@ -720,16 +720,16 @@ namespace tools
             }
         }
         //写数据Thread
-        private void ComWriteThread1()
+        private void ComHandshakeThread()
         {
-            byte[] badTr = new byte[1];
+            byte[] handshake = new byte[1];
 
-            badTr[0] = 0x41;//握手命令
+            handshake[0] = 0x41;//握手命令
             while (write_thread)
             {
                 if (SerialVailedCheck() ==1 && sys_op.port_name=="COM")
                 {
-                    io.Write(badTr, 0, 1, WRITE_TIME_OUT);
+                    io.Write(handshake, 0, 1, WRITE_TIME_OUT);
                     if (SerialVailedCheck() == 0)
                     {
                         break;

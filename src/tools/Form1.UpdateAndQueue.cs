@@ -421,7 +421,7 @@ namespace tools
 
                     byte[] rd_data = new byte[5];
 
-                    Thread t0 = new Thread(this.ComWriteThread1);
+                    Thread t0 = new Thread(this.ComHandshakeThread);
 
 
                     io.SkipAvailable();

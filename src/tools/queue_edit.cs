@@ -518,10 +518,10 @@ namespace tools {
 				data[p++] = 0x01;
 			}
 
-			string teststr_rb;
-			teststr_rb = tips_text[tips].Text;
-			int buf_size8 = System.Text.Encoding.Default.GetBytes(teststr_rb, 0, teststr_rb.Length, data, p);
-			p += buf_size8;
+			string tips_str;
+			tips_str = tips_text[tips].Text;
+			int byte_count = System.Text.Encoding.Default.GetBytes(tips_str, 0, tips_str.Length, data, p);
+			p += byte_count;
 
 			data[p++] = 0x0d;
 			data[p++] = 0x0a;
@@ -531,8 +531,8 @@ namespace tools {
 		}
 
 		private int get_qrcode_command(byte[] data, int index) {
-			string teststr_rb;
-			int buf_size8;
+			string qrcode_str;
+			int byte_count;
 			int p = index;
 
 			data[p++] = 0x1d;
@@ -562,17 +562,17 @@ namespace tools {
 			data[p++] = 0x1d;
 			data[p++] = 0x28;
 			data[p++] = 0x6b;
-			int buffer_size = p;
+			int length_pos = p;
 			p += 2;
 			data[p++] = 0x31;
 			data[p++] = 0x50;
 			data[p++] = 0x30;
-			teststr_rb = this.textBox_qedit_qrcode.Text;
-			buf_size8 = System.Text.Encoding.Default.GetBytes(teststr_rb, 0, teststr_rb.Length, data, p);
-			p += buf_size8;
-			buf_size8 += 3;
-			data[buffer_size++] = (byte)(buf_size8 & 0x00ff);
-			data[buffer_size++] = (byte)((buf_size8>>8) & 0x00ff);
+			qrcode_str = this.textBox_qedit_qrcode.Text;
+			byte_count = System.Text.Encoding.Default.GetBytes(qrcode_str, 0, qrcode_str.Length, data, p);
+			p += byte_count;
+			byte_count += 3;
+			data[length_pos++] = (byte)(byte_count & 0x00ff);
+			data[length_pos++] = (byte)((byte_count>>8) & 0x00ff);
 
 			data[p++] = 0x0d;
 			data[p++] = 0x0a;
