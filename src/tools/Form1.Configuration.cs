@@ -20,7 +20,7 @@ namespace tools
                 bt_pwd = new byte[4],
                 bt_deviceclass = new byte[6],
                 bt_mac = new byte[18],
-                reserved = new byte[123]
+                reserved = new byte[ACK_CFG_RESERVED_SIZE]
             };
             st_para.id_head = (UInt32)((buf[0] << 0) | (buf[1] << 8) | (buf[2] << 16) | (buf[3] << 24));
             st_para.max_feed = (UInt16)((buf[4] << 0) | (buf[5] << 8));
@@ -60,7 +60,7 @@ namespace tools
             st_para.default_font_en = buf[92];
             st_para.default_font_cn = buf[93];
             st_para.double_mode = buf[94];
-            for (i = 0; i < 123; i++)
+            for (i = 0; i < ACK_CFG_RESERVED_SIZE; i++)
                 st_para.reserved[i] = buf[15 + i];
             st_para.cksum = (UInt16)((buf[254] << 0) | (buf[255] << 8));
             UInt16 rd_cksum = 0;
@@ -322,22 +322,22 @@ namespace tools
             {
                 try
                 {
-                    int nRead = io.Read(sys_op.file_bin, 0, 256, 6000);
-                    if (nRead >= 256)
+                    int nRead = io.Read(sys_op.file_bin, 0, ACK_CFG_SIZE, READ_TIME_OUT);
+                    if (nRead >= ACK_CFG_SIZE)
                     {
                         Console.WriteLine("read:{0}", nRead);
-                        pass_param(sys_op.file_bin, 256);
+                        pass_param(sys_op.file_bin, ACK_CFG_SIZE);
                         if (this.groupBox_tabpage_info.Enabled)
                         {
                             get_cmd[9] = 0x49;
                             io.SkipAvailable();
                             io.Write(get_cmd, 0, 11, WRITE_TIME_OUT);
-                            nRead = io.Read(sys_op.file_bin, 0, 96, 6000);
+                            nRead = io.Read(sys_op.file_bin, 0, ACK_INF_SIZE, READ_TIME_OUT);
                             sys_op.mode = "ReadInf";
-                            if (nRead >= 96)
+                            if (nRead >= ACK_INF_SIZE)
                             {
                                 Console.WriteLine("read:{0}", nRead);
-                                pass_config_write_info(sys_op.file_bin, 96);
+                                pass_config_write_info(sys_op.file_bin, ACK_INF_SIZE);
                                 sys_op.mode = "";
                             }
                             else
@@ -622,12 +622,12 @@ namespace tools
             this.Refresh();
             io.SkipAvailable();
             io.Write(get_cmd, 0, 11, WRITE_TIME_OUT);
-            int nRead = io.Read(sys_op.file_bin, 0, 96, 6000);
+            int nRead = io.Read(sys_op.file_bin, 0, ACK_INF_SIZE, READ_TIME_OUT);
             sys_op.mode = "ReadInf";
-            if (nRead >= 96)
+            if (nRead >= ACK_INF_SIZE)
             {
                 Console.WriteLine("read:{0}", nRead);
-                pass_info(sys_op.file_bin, 96);
+                pass_info(sys_op.file_bin, ACK_INF_SIZE);
                 sys_op.mode = "";
             }
             else
@@ -646,7 +646,7 @@ namespace tools
                 sn = new byte[16],
                 manu = new byte[16],
                 name = new byte[16],
-                reserve = new byte[14]
+                reserve = new byte[ACK_INFO_RESERVED_SIZE]
             };
             st_printer.id_head = (UInt32)((buf[0] << 0) | (buf[1] << 8) | (buf[2] << 16) | (buf[3] << 24));
             UInt16 i;
@@ -665,7 +665,7 @@ namespace tools
             st_printer.serial_port = buf[58];
             for (i = 0; i < 16; i++)
                 st_printer.sn_ext[i] = buf[64 + i];
-            for (i = 0; i < 14; i++)
+            for (i = 0; i < ACK_INFO_RESERVED_SIZE; i++)
                 st_printer.reserve[i] = buf[59 + i];
             st_printer.cksum = (UInt16)((buf[94] << 0) | (buf[95] << 8));
             UInt16 rd_cksum = 0;
@@ -799,12 +799,12 @@ namespace tools
             }));
             io.SkipAvailable();
             io.Write(get_cmd, 0, 11, WRITE_TIME_OUT);
-            int nRead = io.Read(sys_op.file_bin, 0, 96, 6000);
+            int nRead = io.Read(sys_op.file_bin, 0, ACK_INF_SIZE, READ_TIME_OUT);
             sys_op.mode = "ReadInf";
-            if (nRead >= 96)
+            if (nRead >= ACK_INF_SIZE)
             {
                 Console.WriteLine("read:{0}", nRead);
-                pass_write_info(sys_op.file_bin, 96);
+                pass_write_info(sys_op.file_bin, ACK_INF_SIZE);
                 sys_op.mode = "";
             }
             else
@@ -828,10 +828,10 @@ namespace tools
             this.Refresh();
             io.SkipAvailable();
             io.Write(get_cmd, 0, 11, WRITE_TIME_OUT);
-            int nRead = io.Read(sys_op.file_bin, 0, 256, 6000);
+            int nRead = io.Read(sys_op.file_bin, 0, ACK_CFG_SIZE, READ_TIME_OUT);
             sys_op.mode = "";
             byte[] buf = sys_op.file_bin;
-            if (nRead < 256 || read_param_check(buf, 256) == -1)
+            if (nRead < ACK_CFG_SIZE || read_param_check(buf, ACK_CFG_SIZE) == -1)
             {
                 this.StripStatus_info.Text = Resources.read_config_err;
                 this.StripStatus_info.ForeColor = System.Drawing.Color.Red;
@@ -880,11 +880,11 @@ namespace tools
                 get_cmd[9] = 0x49;
                 io.SkipAvailable();
                 io.Write(get_cmd, 0, 11, WRITE_TIME_OUT);
-                nRead = io.Read(buf, 0, 96, 6000);
+                nRead = io.Read(buf, 0, ACK_INF_SIZE, READ_TIME_OUT);
                 UInt16 rd_cksum = 0;
                 for (int i = 0; i < 94; i++)
                     rd_cksum += buf[i];
-                if (nRead < 96 || (UInt32)(buf[0] | (buf[1] << 8) | (buf[2] << 16) | (buf[3] << 24)) != INF_HEAD
+                if (nRead < ACK_INF_SIZE || (UInt32)(buf[0] | (buf[1] << 8) | (buf[2] << 16) | (buf[3] << 24)) != INF_HEAD
                     || rd_cksum != (UInt16)(buf[94] | (buf[95] << 8)))
                 {
                     this.StripStatus_info.Text = Resources.read_info_err;

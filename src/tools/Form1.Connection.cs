@@ -104,7 +104,7 @@ namespace tools
             //全部自己私有的操作参数的初始化
             sys_op.mode = "";
             sys_op.state = "";
-            sys_op.file_bin = new byte[1024 * 1024 * 8];
+            sys_op.file_bin = new byte[FILE_TEMP_SIZE];
 
             //初始化编程命令 MP320参考打印机 USB协议模式M2串口模式
             sys_op.program_cmd = new byte[10];
@@ -336,7 +336,7 @@ namespace tools
             //工厂模式隐藏
             groupBox_factory.Enabled = false;
 
-            if ((sys_op.port_open == "MASS")|| (update_state == 1))
+            if ((sys_op.port_open == "MASS")|| (update_state == UPDATE_SEND_CMD))
             {
                 StripStatus_info.Text = tools.Properties.Resources.label_connect_mass;
                 StripStatus_info.ForeColor = Color.Green;
@@ -346,9 +346,9 @@ namespace tools
                 //正在更新标志
                 return;
             }
-            if (update_state == 3)
+            if (update_state == UPDATE_SEND_FIRMWARE_DATA)
             {
-                update_state = 0;
+                update_state = UPDATE_EMPTY;
             }
             else
             {
@@ -576,7 +576,7 @@ namespace tools
                             WaitClosePortAction();
                         }
                     }
-                    usb_connect_state = 0;
+                    usb_connect_state = USB_DISCONNECTED;
                 }
                 catch (Exception err)
                 {
@@ -592,14 +592,14 @@ namespace tools
                     if (io.OpenUsb(usbname))
                     {
                         WaitClosePortAction();
-                        usb_connect_state = 1;                        
+                        usb_connect_state = USB_CONNECT_PRINT_SUPPORT;                        
                     }
                 }
                 else
                 {
                     io.Close();
                     WaitOpenPortAction();
-                    usb_connect_state = 0;
+                    usb_connect_state = USB_DISCONNECTED;
                 }
             }
             else if (sys_op.port_name=="TCP")
@@ -633,7 +633,7 @@ namespace tools
                             ShowStatusMessage(tools.Properties.Resources.printer_open_failed + "," + tools.Properties.Resources.tcp_ip_check, Color.FromArgb(255, 0, 0));
                         }
                     }
-                    usb_connect_state = 0;
+                    usb_connect_state = USB_DISCONNECTED;
                 }
                 catch (Exception err)
                 {

@@ -292,8 +292,8 @@ namespace tools
             }
         }
 
-        private byte[] pack = new byte[4108];
-        private byte[] ack = new byte[12];
+        private byte[] pack = new byte[MAX_PACK_SIZE];
+        private byte[] ack = new byte[ACK_SIZE];
 
         private void font_data_pack(byte[] buffer, uint offset, ushort count, uint valid_bufsize, uint packsize)
         {
@@ -629,7 +629,7 @@ namespace tools
                             try
                             {
                                 byte[] text_tmp = new byte[4];
-                                setsiz = io.Read(text_tmp, 0, 4, 6000);
+                                setsiz = io.Read(text_tmp, 0, 4, READ_TIME_OUT);
                                 if (setsiz >= 4)
                                 {
                                     if ((text_tmp[0] == 'P') && (text_tmp[1] == 'S'))    //Start Font Pack Tran
@@ -706,9 +706,9 @@ namespace tools
                         {
                             try
                             {
-                                setsiz = io.Read(ack, 0, 12, 6000);
+                                setsiz = io.Read(ack, 0, ACK_SIZE, READ_TIME_OUT);
                                 Console.WriteLine("pread:{0}", setsiz);
-                                if (setsiz >= 12)
+                                if (setsiz >= ACK_SIZE)
                                 {
                                     font_ack();
                                 }
@@ -961,7 +961,7 @@ namespace tools
                 comboBox_usbenum.Items.Clear();
                 comboBox_usbenum.Items.Add(jl.FriendlyName);
                 usb_mass = jl.DriveLetter;
-                usb_connect_state = 2;
+                usb_connect_state = USB_CONNECT_MASS;
             }
             this.comboBox_usbenum.Enabled = false;
             if (this.comboBox_usbenum.Items.Count > 0)

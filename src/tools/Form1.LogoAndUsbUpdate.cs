@@ -337,9 +337,9 @@ namespace tools
 
         private void timerElapsed(object sender,EventArgs e)
         {
-            if (usb_connect_state != 2)
+            if (usb_connect_state != USB_CONNECT_MASS)
             {
-                update_state = 0;
+                update_state = UPDATE_EMPTY;
                 MessageBox.Show(tools.Properties.Resources.MsgUpdateFailed, "ERROR", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
             }
             timer_tmout.Stop();
@@ -389,19 +389,19 @@ namespace tools
                     if (err != 0)
                     {
                         MessageBox.Show(tools.Properties.Resources.program_file_invalid + jl.GetErrorReason(err), "ERROR", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
-                        update_state = 0;
+                        update_state = UPDATE_EMPTY;
                         textBox_usb.Text = "";
-                        update_file_type = 0;
+                        update_file_type = UPDATE_FILE_TYPE_EMPTY;
 
                     }
                     else
                     {
                         this.textBox_usb.Text = this.openFileDialog_program.FileName;
-                        update_file_type = 1;
+                        update_file_type = UPDATE_FILE_TYPE_UFW;
                     }
                     return;
                 }
-                update_file_type = 2;
+                update_file_type = UPDATE_FILE_TYPE_KEY;
                 if (sys_op.file_len >= INF_OFFSET)
                 {
                     UInt32 crc32_inf;
@@ -455,7 +455,7 @@ namespace tools
             Console.WriteLine("button_usb_update_Click");
             if(0 == SerialVailedCheck())
             {
-                if(this.usb_connect_state == 2)
+                if(this.usb_connect_state == USB_CONNECT_MASS)
                 {
                     Console.WriteLine("usb mass mode");
                 }
@@ -468,9 +468,9 @@ namespace tools
             UInt32 i;
             ushort pack_size;
             Console.WriteLine("button_usb_update_Click start");
-            if ((update_file_type == 1) && (this.textBox_usb.Text != ""))
+            if ((update_file_type == UPDATE_FILE_TYPE_UFW) && (this.textBox_usb.Text != ""))
             {
-                if (this.usb_connect_state == 1)
+                if (this.usb_connect_state == USB_CONNECT_PRINT_SUPPORT)
                 {
                     byte[] upgrade = new byte[10] { 0x12, 0xB9, 0xA4, 0xB3, 0xCC, 0xC3, 0xFC, 0xC1, 0xEE, 0x4A };
 
@@ -483,15 +483,15 @@ namespace tools
                         MessageBox.Show(err.Message);
                     }
 
-                    this.update_state = 1;
+                    this.update_state = UPDATE_SEND_CMD;
                     TimerTimeOutSet(GARVANEX_WRITE_TIME_OUT);
-                }else if (this.usb_connect_state == 2)
+                }else if (this.usb_connect_state == USB_CONNECT_MASS)
                 {
                     byte[] vid = new byte[64];
                     byte[] pid = new byte[64];
 
 
-                    this.update_state = 3;
+                    this.update_state = UPDATE_SEND_FIRMWARE_DATA;
                     int err;
                     char ch_disk;
                     ch_disk = this.usb_mass.ToCharArray()[0];
@@ -527,7 +527,7 @@ namespace tools
                     StripStatus_info.Text = "Load Send File";
                     StripStatus_info.ForeColor = System.Drawing.Color.Black;
                     sys_op.file_len = (UInt32)fs.Length;
-                    this.update_state = 3;
+                    this.update_state = UPDATE_SEND_FIRMWARE_DATA;
                     if (sys_op.file_len < FILE_TEMP_SIZE)
                     {
                         fs.Read(sys_op.file_bin, 0, (int)sys_op.file_len);
@@ -671,7 +671,7 @@ namespace tools
             pack[1] = 0xcc;
             pack[2] = 0xbb;
             pack[3] = 0xaa;
-            UInt32 nopack = offset / 2048;
+            UInt32 nopack = offset / VALID_PROGRAM_BUF_SIZE;
             pack[4] = (byte)(nopack);
             pack[5] = (byte)(nopack >> 8);
             pack[6] = (byte)(nopack >> 16);
@@ -679,7 +679,7 @@ namespace tools
             pack[8] = (byte)count;
             pack[9] = (byte)(count >> 8);
             UInt32 i;
-            for (i = 0; i < 2048; i++)
+            for (i = 0; i < VALID_PROGRAM_BUF_SIZE; i++)
             {
                 pack[10 + i] = 0;
             }
@@ -734,14 +734,14 @@ namespace tools
                 sys_op.offset_len += sys_op.current_len;
                 if (sys_op.offset_len == sys_op.file_len)
                 {
-                    if (((sys_op.offset_len % 2048) == 0) && (sys_op.current_len == 2048))
+                    if (((sys_op.offset_len % VALID_PROGRAM_BUF_SIZE) == 0) && (sys_op.current_len == VALID_PROGRAM_BUF_SIZE))
                     {
-                        empty_pack(sys_op.offset_len, 2048, 2060);
-                        StripStatus_info.Text = tools.Properties.Resources.send_program_pack + System.Convert.ToString(System.Convert.ToUInt16((sys_op.offset_len + 2048 - 1) / 2048)) + "/" + System.Convert.ToString(System.Convert.ToUInt16((sys_op.file_len + 2048 - 1) / 2048));
+                        empty_pack(sys_op.offset_len, VALID_PROGRAM_BUF_SIZE, PROGRAM_PACK_SIZE);
+                        StripStatus_info.Text = tools.Properties.Resources.send_program_pack + System.Convert.ToString(System.Convert.ToUInt16((sys_op.offset_len + VALID_PROGRAM_BUF_SIZE - 1) / VALID_PROGRAM_BUF_SIZE)) + "/" + System.Convert.ToString(System.Convert.ToUInt16((sys_op.file_len + VALID_PROGRAM_BUF_SIZE - 1) / VALID_PROGRAM_BUF_SIZE));
                         StripStatus_info.ForeColor = System.Drawing.Color.Black;
                         try
                         {
-                            io.Write(pack, 0, 2060, WRITE_TIME_OUT);
+                            io.Write(pack, 0, PROGRAM_PACK_SIZE, WRITE_TIME_OUT);
                         }
                         catch (Exception err)
                         {
@@ -758,20 +758,20 @@ namespace tools
                 }
                 else
                 {
-                    if ((sys_op.offset_len + 2048) > sys_op.file_len)
+                    if ((sys_op.offset_len + VALID_PROGRAM_BUF_SIZE) > sys_op.file_len)
                     {
                         program_data_pack(sys_op.file_bin, sys_op.offset_len, (ushort)(sys_op.file_len - sys_op.offset_len));
                     }
                     else
                     {
-                        program_data_pack(sys_op.file_bin, sys_op.offset_len, 2048);
+                        program_data_pack(sys_op.file_bin, sys_op.offset_len, VALID_PROGRAM_BUF_SIZE);
                     }
-                    Console.WriteLine("pack:{0},{1}", (sys_op.offset_len + 2048 - 1) / 2048, sys_op.current_len);
-                    StripStatus_info.Text = tools.Properties.Resources.send_program_pack + System.Convert.ToString(System.Convert.ToUInt16((sys_op.offset_len + 2048 - 1) / 2048)) + "/" + System.Convert.ToString(System.Convert.ToUInt16((sys_op.file_len + 2048 - 1) / 2048));
+                    Console.WriteLine("pack:{0},{1}", (sys_op.offset_len + VALID_PROGRAM_BUF_SIZE - 1) / VALID_PROGRAM_BUF_SIZE, sys_op.current_len);
+                    StripStatus_info.Text = tools.Properties.Resources.send_program_pack + System.Convert.ToString(System.Convert.ToUInt16((sys_op.offset_len + VALID_PROGRAM_BUF_SIZE - 1) / VALID_PROGRAM_BUF_SIZE)) + "/" + System.Convert.ToString(System.Convert.ToUInt16((sys_op.file_len + VALID_PROGRAM_BUF_SIZE - 1) / VALID_PROGRAM_BUF_SIZE));
                     StripStatus_info.ForeColor = System.Drawing.Color.Black;
                     try
                     {
-                        io.Write(pack, 0, 2060, WRITE_TIME_OUT);
+                        io.Write(pack, 0, PROGRAM_PACK_SIZE, WRITE_TIME_OUT);
                     }
                     catch (Exception err)
                     {
@@ -807,15 +807,15 @@ namespace tools
                 {
                     try
                     {
-                        io.Write(pack, 0, 2060, WRITE_TIME_OUT);
+                        io.Write(pack, 0, PROGRAM_PACK_SIZE, WRITE_TIME_OUT);
                     }
                     catch (Exception err)
                     {
                         MessageBox.Show(err.Message);
                     }
 
-                    Console.WriteLine("Retry Program Pack " + System.Convert.ToString(System.Convert.ToUInt16((sys_op.offset_len) / 2048)) + " Times " + System.Convert.ToString(sys_op.retry));
-                    StripStatus_info.Text = tools.Properties.Resources.retry_program_pack + System.Convert.ToString(System.Convert.ToUInt16((sys_op.offset_len) / 2048)) + tools.Properties.Resources.retry_times + System.Convert.ToString(sys_op.retry);
+                    Console.WriteLine("Retry Program Pack " + System.Convert.ToString(System.Convert.ToUInt16((sys_op.offset_len) / VALID_PROGRAM_BUF_SIZE)) + " Times " + System.Convert.ToString(sys_op.retry));
+                    StripStatus_info.Text = tools.Properties.Resources.retry_program_pack + System.Convert.ToString(System.Convert.ToUInt16((sys_op.offset_len) / VALID_PROGRAM_BUF_SIZE)) + tools.Properties.Resources.retry_times + System.Convert.ToString(sys_op.retry);
                     StripStatus_info.ForeColor = System.Drawing.Color.Black;
                 }
             }

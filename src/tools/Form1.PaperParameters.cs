@@ -72,7 +72,7 @@ namespace tools
 
             io.Write(op, 0, op.Length, WRITE_TIME_OUT);
 
-            int nBytesReaded = io.Read(sys_op.file_bin, 0, 2, 6000);
+            int nBytesReaded = io.Read(sys_op.file_bin, 0, 2, READ_TIME_OUT);
             System.Console.WriteLine("first_nBytesReaded:{0:x}", nBytesReaded);
             if (nBytesReaded >= 2)
             {
@@ -85,7 +85,7 @@ namespace tools
                 count = 0;
 
                 if (nBytesReaded < total && total <= sys_op.file_bin.Length)
-                    count = io.Read(sys_op.file_bin, nBytesReaded, total - nBytesReaded, 6000);
+                    count = io.Read(sys_op.file_bin, nBytesReaded, total - nBytesReaded, READ_TIME_OUT);
                 nBytesReaded = count + nBytesReaded;
 
                 if (nBytesReaded >= total && total <= sys_op.file_bin.Length)
@@ -193,7 +193,7 @@ namespace tools
 
             io.Write(op, 0, op.Length, WRITE_TIME_OUT);
 
-            int nBytesReaded = io.Read(sys_op.file_bin, 0, 2, 6000);
+            int nBytesReaded = io.Read(sys_op.file_bin, 0, 2, READ_TIME_OUT);
             System.Console.WriteLine("first_nBytesReaded:{0:x}", nBytesReaded);
             if (nBytesReaded >= 2)
             {
@@ -206,7 +206,7 @@ namespace tools
                 count = 0;
 
                 if (nBytesReaded < total && total <= sys_op.file_bin.Length)
-                    count = io.Read(sys_op.file_bin, nBytesReaded, total - nBytesReaded, 6000);
+                    count = io.Read(sys_op.file_bin, nBytesReaded, total - nBytesReaded, READ_TIME_OUT);
                 nBytesReaded = count + nBytesReaded;
 
                 if (nBytesReaded >= total && total <= sys_op.file_bin.Length)
@@ -315,7 +315,7 @@ namespace tools
 
             io.Write(op, 0, op.Length, WRITE_TIME_OUT);
 
-            int nBytesReaded = io.Read(sys_op.file_bin, 0, 2, 6000);
+            int nBytesReaded = io.Read(sys_op.file_bin, 0, 2, READ_TIME_OUT);
             System.Console.WriteLine("first_nBytesReaded:{0:x}", nBytesReaded);
             if (nBytesReaded >= 2)
             {
@@ -328,7 +328,7 @@ namespace tools
                 count = 0;
 
                 if (nBytesReaded < total && total <= sys_op.file_bin.Length)
-                    count = io.Read(sys_op.file_bin, nBytesReaded, total - nBytesReaded, 6000);
+                    count = io.Read(sys_op.file_bin, nBytesReaded, total - nBytesReaded, READ_TIME_OUT);
                 nBytesReaded = count + nBytesReaded;
 
                 if (nBytesReaded >= total && total <= sys_op.file_bin.Length)
@@ -438,7 +438,7 @@ namespace tools
 
             io.Write(op, 0, op.Length, WRITE_TIME_OUT);
 
-            int nBytesReaded = io.Read(sys_op.file_bin, 0, 2, 6000);
+            int nBytesReaded = io.Read(sys_op.file_bin, 0, 2, READ_TIME_OUT);
             System.Console.WriteLine("first_nBytesReaded:{0:x}", nBytesReaded);
             if (nBytesReaded >= 2)
             {
@@ -451,7 +451,7 @@ namespace tools
                 count = 0;
 
                 if (nBytesReaded < total && total <= sys_op.file_bin.Length)
-                    count = io.Read(sys_op.file_bin, nBytesReaded, total - nBytesReaded, 6000);
+                    count = io.Read(sys_op.file_bin, nBytesReaded, total - nBytesReaded, READ_TIME_OUT);
                 nBytesReaded = count + nBytesReaded;
 
                 if (nBytesReaded >= total && total <= sys_op.file_bin.Length)
@@ -560,7 +560,7 @@ namespace tools
 
             io.Write(op, 0, op.Length, WRITE_TIME_OUT);
 
-            int nBytesReaded = io.Read(sys_op.file_bin, 0, 2, 6000);
+            int nBytesReaded = io.Read(sys_op.file_bin, 0, 2, READ_TIME_OUT);
             System.Console.WriteLine("first_nBytesReaded:{0:x}", nBytesReaded);
             if (nBytesReaded >= 2)
             {
@@ -573,7 +573,7 @@ namespace tools
                 count = 0;
 
                 if (nBytesReaded < total && total <= sys_op.file_bin.Length)
-                    count = io.Read(sys_op.file_bin, nBytesReaded, total - nBytesReaded, 6000);
+                    count = io.Read(sys_op.file_bin, nBytesReaded, total - nBytesReaded, READ_TIME_OUT);
                 nBytesReaded = count + nBytesReaded;
 
                 if (nBytesReaded >= total && total <= sys_op.file_bin.Length)
@@ -681,7 +681,7 @@ namespace tools
 
             io.Write(op, 0, op.Length, WRITE_TIME_OUT);
 
-            int nBytesReaded = io.Read(sys_op.file_bin, 0, 2, 6000);
+            int nBytesReaded = io.Read(sys_op.file_bin, 0, 2, READ_TIME_OUT);
             System.Console.WriteLine("first_nBytesReaded:{0:x}", nBytesReaded);
             if (nBytesReaded >= 2)
             {
@@ -694,7 +694,7 @@ namespace tools
                 count = 0;
 
                 if (nBytesReaded < total && total <= sys_op.file_bin.Length)
-                    count = io.Read(sys_op.file_bin, nBytesReaded, total - nBytesReaded, 6000);
+                    count = io.Read(sys_op.file_bin, nBytesReaded, total - nBytesReaded, READ_TIME_OUT);
                 nBytesReaded = count + nBytesReaded;
 
                 if (nBytesReaded >= total && total <= sys_op.file_bin.Length)
@@ -802,7 +802,7 @@ namespace tools
 
             io.Write(op, 0, op.Length, WRITE_TIME_OUT);
 
-            int nBytesReaded = io.Read(sys_op.file_bin, 0, 2, 6000);
+            int nBytesReaded = io.Read(sys_op.file_bin, 0, 2, READ_TIME_OUT);
             System.Console.WriteLine("first_nBytesReaded:{0:x}", nBytesReaded);
             if (nBytesReaded >= 2)
             {
@@ -815,7 +815,7 @@ namespace tools
                 count = 0;
 
                 if (nBytesReaded < total && total <= sys_op.file_bin.Length)
-                    count = io.Read(sys_op.file_bin, nBytesReaded, total - nBytesReaded, 6000);
+                    count = io.Read(sys_op.file_bin, nBytesReaded, total - nBytesReaded, READ_TIME_OUT);
                 nBytesReaded = count + nBytesReaded;
 
                 if (nBytesReaded >= total && total <= sys_op.file_bin.Length)

@@ -495,7 +495,7 @@ namespace tools
                 return;
             }
 
-            int read_size = this.io.Read(this.sys_op.file_bin, 0, 2,6000);
+            int read_size = this.io.Read(this.sys_op.file_bin, 0, 2,READ_TIME_OUT);
             if (read_size >= 2) {
                 UInt16 num_of_file = (UInt16)(this.sys_op.file_bin[0] | (UInt16)(this.sys_op.file_bin[1] << 8));
                 this.textBox_file_num.Text = Convert.ToString(num_of_file);
@@ -525,7 +525,7 @@ namespace tools
                             MessageBox.Show(er.Message);
 
                         }
-                        read_size = this.io.Read(this.sys_op.file_bin, 0, 4,6000);
+                        read_size = this.io.Read(this.sys_op.file_bin, 0, 4,READ_TIME_OUT);
 
                         if (read_size >= 4) {
 
@@ -543,7 +543,7 @@ namespace tools
 
                             if (file_len <= (UInt32)this.sys_op.file_bin.Length)
                             {
-                                read_size = this.io.Read(this.sys_op.file_bin, 0, (int)file_len, (int)((6000)*(time_out + 1)));
+                                read_size = this.io.Read(this.sys_op.file_bin, 0, (int)file_len, (int)(READ_TIME_OUT*(time_out + 1)));
                             }
                             else
                             {
@@ -629,7 +629,7 @@ namespace tools
 
             deviceInterface.dbcc_size = Marshal.SizeOf<DEV_BROADCAST_DEVICEINTERFACE>(deviceInterface);
 
-            deviceInterface.dbcc_devicetype = 5;
+            deviceInterface.dbcc_devicetype = DBT_DEVTYP_DEVICEINTERFACE;
             deviceInterface.dbcc_classguid = GUID_DEVINTERFACE_USBPRINT;
 
 
@@ -655,7 +655,7 @@ namespace tools
             {
                 Console.WriteLine("usb port");
 
-                if (hdr.dbch_devicetype == 2)
+                if (hdr.dbch_devicetype == DBT_DEVTYP_VOLUME)
                 {
                     if (jl_usb_mass_detect(false)) {
                         return;
@@ -664,11 +664,11 @@ namespace tools
 
                     if (this.sys_op.port_open == "MASS") {
                         this.sys_op.port_open = "CLOSE";
-                        this.usb_connect_state = 0;
+                        this.usb_connect_state = USB_DISCONNECTED;
                         this.WaitOpenPortAction();
                     }
                 }
-                else if (this.update_state == 1)
+                else if (this.update_state == UPDATE_SEND_CMD)
                 {
                     return;
                 }
@@ -722,7 +722,7 @@ namespace tools
                 }
                 else {
               
-                        this.usb_connect_state = 0;
+                        this.usb_connect_state = USB_DISCONNECTED;
                         
                         this.update_language_show_update();
                         usb_enum_add();

@@ -31,7 +31,7 @@ namespace tools
             io.Write(cmd, 0, cmd.Length,WRITE_TIME_OUT);
             int first_read_count = 2;
             int nBytesReaded;
-            nBytesReaded = io.Read(sys_op.file_bin, 0, first_read_count, 6000);
+            nBytesReaded = io.Read(sys_op.file_bin, 0, first_read_count, READ_TIME_OUT);
             Console.WriteLine("first_nBytesReaded:{0:x}", nBytesReaded);
             if (nBytesReaded >= first_read_count)
             {
@@ -44,7 +44,7 @@ namespace tools
                 int nBytesTotal = 0;
                 if (nBytesReaded < total_count)
                 {
-                    nBytesTotal = io.Read(sys_op.file_bin, nBytesReaded, total_count - nBytesReaded, 6000);
+                    nBytesTotal = io.Read(sys_op.file_bin, nBytesReaded, total_count - nBytesReaded, READ_TIME_OUT);
                 }
                 nBytesTotal += nBytesReaded;
                 if (nBytesTotal >= total_count)
@@ -110,7 +110,7 @@ namespace tools
             io.Write(cmd, 0, cmd.Length,WRITE_TIME_OUT);
             int first_read_count = 2;
             int nBytesReaded;
-            nBytesReaded = io.Read(sys_op.file_bin, 0, first_read_count, 6000);
+            nBytesReaded = io.Read(sys_op.file_bin, 0, first_read_count, READ_TIME_OUT);
             Console.WriteLine("first_nBytesReaded:{0:x}", nBytesReaded);
             if (nBytesReaded >= first_read_count)
             {
@@ -123,7 +123,7 @@ namespace tools
                 int nBytesTotal = 0;
                 if (nBytesReaded < total_count)
                 {
-                    nBytesTotal = io.Read(sys_op.file_bin, nBytesReaded, total_count - nBytesReaded, 6000);
+                    nBytesTotal = io.Read(sys_op.file_bin, nBytesReaded, total_count - nBytesReaded, READ_TIME_OUT);
                 }
                 nBytesTotal += nBytesReaded;
                 if (nBytesTotal >= total_count)
@@ -183,7 +183,7 @@ namespace tools
      * | 4bytes CFG_HEAD | params | 2bytes cksum |
      * cksum-> add(CFG_HEAD+params)
      * */
-            if (count != 256)
+            if (count != ACK_CFG_SIZE)
             {
                 return -1;
             }
@@ -219,13 +219,13 @@ namespace tools
             io.SkipAvailable();
             io.Write(cmd_read_param, 0, 11, WRITE_TIME_OUT);
             int nBytesReaded;
-            nBytesReaded = io.Read(sys_op.file_bin, 0, 256, 6000);
+            nBytesReaded = io.Read(sys_op.file_bin, 0, ACK_CFG_SIZE, READ_TIME_OUT);
             sys_op.mode = "ReadParam";
-            if (nBytesReaded >= 256)
+            if (nBytesReaded >= ACK_CFG_SIZE)
             {
                 /* retransfer full 256 byte  */
-                Console.WriteLine("readparam :{0}", (UInt16)256);
-                if (read_param_check(sys_op.file_bin, 256) == -1)
+                Console.WriteLine("readparam :{0}", ACK_CFG_SIZE);
+                if (read_param_check(sys_op.file_bin, ACK_CFG_SIZE) == -1)
                 {
                     sys_op.mode = "";
                     sys_op.retry = 0;
@@ -272,13 +272,13 @@ namespace tools
             io.SkipAvailable();
             io.Write(cmd_read_param, 0, 11,WRITE_TIME_OUT);
             int nBytesReaded;
-            nBytesReaded = io.Read(sys_op.file_bin, 0, 256, 6000);
+            nBytesReaded = io.Read(sys_op.file_bin, 0, ACK_CFG_SIZE, READ_TIME_OUT);
             sys_op.mode = "ReadParam";
-            if (nBytesReaded >= 256)
+            if (nBytesReaded >= ACK_CFG_SIZE)
             {
                 /* retransfer full 256 byte  */
-                Console.WriteLine("readparam :{0}", (UInt16)256);
-                if (read_param_check(sys_op.file_bin, 256) == -1)
+                Console.WriteLine("readparam :{0}", ACK_CFG_SIZE);
+                if (read_param_check(sys_op.file_bin, ACK_CFG_SIZE) == -1)
                 {
                     sys_op.mode = "";
                     sys_op.retry = 0;
@@ -343,7 +343,7 @@ namespace tools
             io.Write(cmd, 0, cmd.Length,WRITE_TIME_OUT);
             int first_read_count = 2;
             int nBytesReaded;
-            nBytesReaded = io.Read(sys_op.file_bin, 0, first_read_count, 6000);
+            nBytesReaded = io.Read(sys_op.file_bin, 0, first_read_count, READ_TIME_OUT);
             Console.WriteLine("first_nBytesReaded:{0:x}", nBytesReaded);
             if (nBytesReaded >= first_read_count)
             {
@@ -356,7 +356,7 @@ namespace tools
                 int nBytesTotal = 0;
                 if (nBytesReaded < total_count)
                 {
-                    nBytesTotal = io.Read(sys_op.file_bin, nBytesReaded, total_count - nBytesReaded, 6000);
+                    nBytesTotal = io.Read(sys_op.file_bin, nBytesReaded, total_count - nBytesReaded, READ_TIME_OUT);
                 }
                 nBytesTotal += nBytesReaded;
                 if (nBytesTotal >= total_count)
@@ -437,7 +437,7 @@ namespace tools
             io.Write(cmd, 0, cmd.Length, WRITE_TIME_OUT);
             int first_read_count = 2;
             int nBytesReaded;
-            nBytesReaded = io.Read(sys_op.file_bin, 0, first_read_count, 6000);
+            nBytesReaded = io.Read(sys_op.file_bin, 0, first_read_count, READ_TIME_OUT);
             Console.WriteLine("first_nBytesReaded:{0:x}", nBytesReaded);
             if (nBytesReaded >= first_read_count)
             {
@@ -450,7 +450,7 @@ namespace tools
                 int nBytesTotal = 0;
                 if (nBytesReaded < total_count)
                 {
-                    nBytesTotal = io.Read(sys_op.file_bin, nBytesReaded, total_count - nBytesReaded, 6000);
+                    nBytesTotal = io.Read(sys_op.file_bin, nBytesReaded, total_count - nBytesReaded, READ_TIME_OUT);
                 }
                 nBytesTotal += nBytesReaded;
                 if (nBytesTotal >= total_count)
@@ -547,7 +547,7 @@ namespace tools
             io.Write(cmd, 0, cmd.Length, WRITE_TIME_OUT);
             int first_read_count = 2;
             int nBytesReaded;
-            nBytesReaded = io.Read(sys_op.file_bin, 0, first_read_count, 6000);
+            nBytesReaded = io.Read(sys_op.file_bin, 0, first_read_count, READ_TIME_OUT);
             Console.WriteLine("first_nBytesReaded:{0:x}", nBytesReaded);
             if (nBytesReaded >= first_read_count)
             {
@@ -560,7 +560,7 @@ namespace tools
                 int nBytesTotal = 0;
                 if (nBytesReaded < total_count)
                 {
-                    nBytesTotal = io.Read(sys_op.file_bin, nBytesReaded, total_count - nBytesReaded, 6000);
+                    nBytesTotal = io.Read(sys_op.file_bin, nBytesReaded, total_count - nBytesReaded, READ_TIME_OUT);
                 }
                 nBytesTotal += nBytesReaded;
                 if (nBytesTotal >= total_count)
@@ -641,7 +641,7 @@ namespace tools
             io.Write(cmd, 0, cmd.Length, WRITE_TIME_OUT);
             int first_read_count = 2;
             int nBytesReaded;
-            nBytesReaded = io.Read(sys_op.file_bin, 0, first_read_count, 6000);
+            nBytesReaded = io.Read(sys_op.file_bin, 0, first_read_count, READ_TIME_OUT);
             Console.WriteLine("first_nBytesReaded:{0:x}", nBytesReaded);
             if (nBytesReaded >= first_read_count)
             {
@@ -654,7 +654,7 @@ namespace tools
                 int nBytesTotal = 0;
                 if (nBytesReaded < total_count)
                 {
-                    nBytesTotal = io.Read(sys_op.file_bin, nBytesReaded, total_count - nBytesReaded, 6000);
+                    nBytesTotal = io.Read(sys_op.file_bin, nBytesReaded, total_count - nBytesReaded, READ_TIME_OUT);
                 }
                 nBytesTotal += nBytesReaded;
                 if (nBytesTotal >= total_count)
@@ -750,7 +750,7 @@ namespace tools
             io.Write(cmd, 0, cmd.Length, WRITE_TIME_OUT);
             int first_read_count = 2;
             int nBytesReaded;
-            nBytesReaded = io.Read(sys_op.file_bin, 0, first_read_count, 6000);
+            nBytesReaded = io.Read(sys_op.file_bin, 0, first_read_count, READ_TIME_OUT);
             Console.WriteLine("first_nBytesReaded:{0:x}", nBytesReaded);
             if (nBytesReaded >= first_read_count)
             {
@@ -763,7 +763,7 @@ namespace tools
                 int nBytesTotal = 0;
                 if (nBytesReaded < total_count)
                 {
-                    nBytesTotal = io.Read(sys_op.file_bin, nBytesReaded, total_count - nBytesReaded, 6000);
+                    nBytesTotal = io.Read(sys_op.file_bin, nBytesReaded, total_count - nBytesReaded, READ_TIME_OUT);
                 }
                 nBytesTotal += nBytesReaded;
                 if (nBytesTotal >= total_count)
@@ -869,7 +869,7 @@ namespace tools
             io.Write(cmd, 0, cmd.Length, WRITE_TIME_OUT);
             int first_read_count = 2;
             int nBytesReaded;
-            nBytesReaded = io.Read(sys_op.file_bin, 0, first_read_count, 6000);
+            nBytesReaded = io.Read(sys_op.file_bin, 0, first_read_count, READ_TIME_OUT);
             Console.WriteLine("first_nBytesReaded:{0:x}", nBytesReaded);
             if (nBytesReaded >= first_read_count)
             {
@@ -882,7 +882,7 @@ namespace tools
                 int nBytesTotal = 0;
                 if (nBytesReaded < total_count)
                 {
-                    nBytesTotal = io.Read(sys_op.file_bin, nBytesReaded, total_count - nBytesReaded, 6000);
+                    nBytesTotal = io.Read(sys_op.file_bin, nBytesReaded, total_count - nBytesReaded, READ_TIME_OUT);
                 }
                 nBytesTotal += nBytesReaded;
                 if (nBytesTotal >= total_count)
@@ -982,7 +982,7 @@ namespace tools
             io.Write(cmd, 0, cmd.Length, WRITE_TIME_OUT);
             int first_read_count = 2;
             int nBytesReaded;
-            nBytesReaded = io.Read(sys_op.file_bin, 0, first_read_count, 6000);
+            nBytesReaded = io.Read(sys_op.file_bin, 0, first_read_count, READ_TIME_OUT);
             Console.WriteLine("first_nBytesReaded:{0:x}", nBytesReaded);
             if (nBytesReaded >= first_read_count)
             {
@@ -995,7 +995,7 @@ namespace tools
                 int nBytesTotal = 0;
                 if (nBytesReaded < total_count)
                 {
-                    nBytesTotal = io.Read(sys_op.file_bin, nBytesReaded, total_count - nBytesReaded, 6000);
+                    nBytesTotal = io.Read(sys_op.file_bin, nBytesReaded, total_count - nBytesReaded, READ_TIME_OUT);
                 }
                 nBytesTotal += nBytesReaded;
                 if (nBytesTotal >= total_count)

@@ -78,7 +78,7 @@ namespace tools
                         try
                         {
                             int len1 = 0;
-                            len1 = io.Read(rd_data, index, 1, 6000);
+                            len1 = io.Read(rd_data, index, 1, READ_TIME_OUT);
                             index += len1;
                             if (index >= 3)
                             {
@@ -86,12 +86,12 @@ namespace tools
                                 {
                                     sys_op.state = "Pack";
 
-                                    program_data_pack(sys_op.file_bin, INF_OFFSET, 2048);
+                                    program_data_pack(sys_op.file_bin, INF_OFFSET, VALID_PROGRAM_BUF_SIZE);
                                     Console.WriteLine("Start");
                                     try
                                     {
                                         io.SkipAvailable();
-                                        io.Write(pack, 0, 2060, WRITE_TIME_OUT);
+                                        io.Write(pack, 0, PROGRAM_PACK_SIZE, WRITE_TIME_OUT);
                                     }
                                     catch (Exception excep)
                                     {
@@ -180,8 +180,8 @@ namespace tools
                     {
                         try
                         {
-                            int len1 = io.Read(ack, 0, 12, 6000);
-                            if (len1 >= 12)
+                            int len1 = io.Read(ack, 0, ACK_SIZE, READ_TIME_OUT);
+                            if (len1 >= ACK_SIZE)
                             {
                                 program_ack();
                             }
@@ -192,13 +192,13 @@ namespace tools
                                     try
                                     {
                                         io.SkipAvailable();
-                                        io.Write(pack, 0, 2060, WRITE_TIME_OUT);
+                                        io.Write(pack, 0, PROGRAM_PACK_SIZE, WRITE_TIME_OUT);
                                     }
                                     catch (Exception excep)
                                     {
                                         MessageBox.Show(excep.Message);
                                     }
-                                    StripStatus_info.Text = "Retry Program Pack " + Convert.ToString(Convert.ToUInt16(sys_op.offset_len / 2048)) + " Times " + Convert.ToString(sys_op.retry);
+                                    StripStatus_info.Text = "Retry Program Pack " + Convert.ToString(Convert.ToUInt16(sys_op.offset_len / VALID_PROGRAM_BUF_SIZE)) + " Times " + Convert.ToString(sys_op.retry);
                                     StripStatus_info.ForeColor = Color.Black;
                                 }
                                 else
@@ -321,12 +321,12 @@ namespace tools
                     file_check_len |= (uint)((sys_op.file_bin[0x434] << 16) & 0xff0000);
                     file_check_len |= (uint)((sys_op.file_bin[0x435] << 24) & 0xff000000);
                     crc = 0xffffffff;
-                    crc = u16CRC_Calc16(0, sys_op.file_bin, 0x02A, 0x400);
+                    crc = u16CRC_Calc16(0, sys_op.file_bin, (int)INF_OFFSET, 0x400);
                     crc ^= u16CRC_Calc16(0, sys_op.file_bin, 0x43A, (int)sys_op.file_len - 0x43A);
                     crc |= (uint)((u16CRC_Calc16(0, this.Rand_Table_CopyRight, 0, 8) << 16));
                     Console.WriteLine("crc:0x{0:X},rdcrc:0x{1:X}", crc, file_check_len);
                     pcrc = 0xffffffff;
-                    pcrc = u16CRC_Calc16(0, sys_op.file_bin, 0x02A, (int)sys_op.file_len - 0x2A);
+                    pcrc = u16CRC_Calc16(0, sys_op.file_bin, (int)INF_OFFSET, (int)sys_op.file_len - (int)INF_OFFSET);
                     uint ptag_flag = 0;
                     uint pfile_check_len = 0;
                     ptag_flag = (uint)(sys_op.file_bin[0x0A] & 0xff);
@@ -475,11 +475,11 @@ namespace tools
                     MessageBox.Show(excep.Message);
                 }
                 sys_op.state = "Pack";
-                program_data_pack(sys_op.file_bin, INF_OFFSET, 2048);
+                program_data_pack(sys_op.file_bin, INF_OFFSET, VALID_PROGRAM_BUF_SIZE);
                 try
                 {
                     io.SkipAvailable();
-                    io.Write(pack, 0, 2060, WRITE_TIME_OUT);
+                    io.Write(pack, 0, PROGRAM_PACK_SIZE, WRITE_TIME_OUT);
                 }
                 catch (Exception excep)
                 {
@@ -497,9 +497,9 @@ namespace tools
                         try
                         {
 
-                            int len1 = io.Read(ack, 0, 12, 6000);
+                            int len1 = io.Read(ack, 0, ACK_SIZE, READ_TIME_OUT);
                             Console.WriteLine("pack:{0},{1}", sys_op.retry, len1);
-                            if (len1 >= 12)
+                            if (len1 >= ACK_SIZE)
                             {
                                 program_ack();
                             }
@@ -510,13 +510,13 @@ namespace tools
                                     try
                                     {
                                         io.SkipAvailable();
-                                        io.Write(pack, 0, 2060, WRITE_TIME_OUT);
+                                        io.Write(pack, 0, PROGRAM_PACK_SIZE, WRITE_TIME_OUT);
                                     }
                                     catch (Exception excep)
                                     {
                                         MessageBox.Show(excep.Message);
                                     }
-                                    StripStatus_info.Text = "Retry Program Pack " + Convert.ToString(Convert.ToUInt16(sys_op.offset_len / 2048)) + " Times " + Convert.ToString(sys_op.retry);
+                                    StripStatus_info.Text = "Retry Program Pack " + Convert.ToString(Convert.ToUInt16(sys_op.offset_len / VALID_PROGRAM_BUF_SIZE)) + " Times " + Convert.ToString(sys_op.retry);
                                     StripStatus_info.ForeColor = Color.Black;
                                 }
                                 else
@@ -607,14 +607,14 @@ namespace tools
 
         private void update_language_show_update()
         {
-            if (usb_connect_state == 0)
+            if (usb_connect_state == USB_DISCONNECTED)
             {
                 Console.WriteLine("update_language_show_update disconnect");
                 label_connect.Text = tools.Properties.Resources.label_connect_disconnect;
                 label_connect.ForeColor = Color.Red;
                 Console.WriteLine("usb disconnect");
             }
-            else if (usb_connect_state == 2)
+            else if (usb_connect_state == USB_CONNECT_MASS)
             {
                 Console.WriteLine("update_language_show_update connect_mass");
                 label_connect.Text = tools.Properties.Resources.label_connect_mass;
@@ -647,9 +647,9 @@ namespace tools
                 comboBox_usbenum.Items.Clear();
                 comboBox_usbenum.Items.Add(inf.FriendlyName);
                 comboBox_usbenum.SelectedIndex = 0;
-                if (update_state == 1)
+                if (update_state == UPDATE_SEND_CMD)
                 {
-                    update_state = 2;//检测到进入mass状态
+                    update_state = UPDATE_SEND_MASS_DATA;//检测到进入mass状态
                 }
                 sys_op.port_open = "MASS";
                 WaitClosePortAction();
@@ -657,9 +657,9 @@ namespace tools
                 radioButton_usb.Enabled = false;
                 button_connect.Enabled = false;
 
-                usb_connect_state = 2;
+                usb_connect_state = USB_CONNECT_MASS;
                 update_language_show_update();
-                if (is_poweron == false && update_state == 2)//找到MASS状态升级
+                if (is_poweron == false && update_state == UPDATE_SEND_MASS_DATA)//找到MASS状态升级
                 {
                     timer_tmout.Stop();
                     button_usb_update.Enabled = true;
@@ -959,7 +959,7 @@ namespace tools
                 }
                 
                 Console.WriteLine("bitmap size:{0},{1}", bp.Height,bp.Width);
-                if(bp.Width > 864)
+                if(bp.Width > MAX_PRINT_WIDTH)
                 {
                     MessageBox.Show("Bitmap Width too large!");
                     bp.Dispose();
