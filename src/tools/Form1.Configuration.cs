@@ -73,9 +73,9 @@ namespace tools
                 this.StripStatus_info.ForeColor = System.Drawing.Color.Red;
                 return;
             }
-            byte[] reset_cmd = new Byte[11];
-            reset_cmd[0] = 0x12; reset_cmd[1] = 0xB9; reset_cmd[2] = 0xA4; reset_cmd[3] = 0xB3; reset_cmd[4] = 0xCC;
-            reset_cmd[5] = 0xC3; reset_cmd[6] = 0xFC; reset_cmd[7] = 0xC1; reset_cmd[8] = 0xEE; reset_cmd[9] = 0x50; reset_cmd[10] = 0x57;
+            byte[] write_cmd = new Byte[11];
+            write_cmd[0] = 0x12; write_cmd[1] = 0xB9; write_cmd[2] = 0xA4; write_cmd[3] = 0xB3; write_cmd[4] = 0xCC;
+            write_cmd[5] = 0xC3; write_cmd[6] = 0xFC; write_cmd[7] = 0xC1; write_cmd[8] = 0xEE; write_cmd[9] = 0x50; write_cmd[10] = 0x57;
             UInt16 len;
             if (this.textBox_maxfeed.Text != "")
             {
@@ -281,7 +281,7 @@ namespace tools
             buf[255] = (byte)((rd_cksum >> 8) & 0xFF);
             try
             {
-                io.Write(reset_cmd, 0, 11, WRITE_TIME_OUT);
+                io.Write(write_cmd, 0, 11, WRITE_TIME_OUT);
                 io.Write(buf, 0, 256, WRITE_TIME_OUT);
             }
             catch (Exception ex)
@@ -300,7 +300,7 @@ namespace tools
             if (SerialVailedCheck() == 0)
                 return;
             this.Invoke(
-            new EventHandler(delegate (object e, EventArgs i)
+            new EventHandler(delegate (object e, EventArgs args)
             {
                 this.StripStatus_info.Text = Resources.write_config_start;
                 this.StripStatus_info.ForeColor = System.Drawing.Color.Black;
@@ -349,7 +349,7 @@ namespace tools
                             }
                         }
                         this.Invoke(
-                        new EventHandler(delegate (object e, EventArgs i)
+                        new EventHandler(delegate (object e, EventArgs args)
                         {
                             button_save_cfg.Enabled = true;
                         }));
@@ -361,7 +361,7 @@ namespace tools
                         this.StripStatus_info.Text = Resources.write_config_read_config_err;
                         this.StripStatus_info.ForeColor = System.Drawing.Color.Red;
                         this.Invoke(
-                        new EventHandler(delegate (object e, EventArgs i)
+                        new EventHandler(delegate (object e, EventArgs args)
                         {
                             button_save_cfg.Enabled = true;
                         }));
@@ -371,7 +371,7 @@ namespace tools
                 {
                     MessageBox.Show(ex.Message);
                     this.Invoke(
-                    new EventHandler(delegate (object e, EventArgs i)
+                    new EventHandler(delegate (object e, EventArgs args)
                     {
                         button_save_cfg.Enabled = true;
                     }));
@@ -437,14 +437,14 @@ namespace tools
         }
         private void button_reset_factory_Click_action()
         {
-            byte[] get_cmd = new byte[11];
-            get_cmd[0] = 0x12; get_cmd[1] = 0xB9; get_cmd[2] = 0xA4; get_cmd[3] = 0xB3; get_cmd[4] = 0xCC;
-            get_cmd[5] = 0xC3; get_cmd[6] = 0xFC; get_cmd[7] = 0xC1; get_cmd[8] = 0xEE; get_cmd[9] = 0x50; get_cmd[10] = 0x46;
+            byte[] reset_cmd = new byte[11];
+            reset_cmd[0] = 0x12; reset_cmd[1] = 0xB9; reset_cmd[2] = 0xA4; reset_cmd[3] = 0xB3; reset_cmd[4] = 0xCC;
+            reset_cmd[5] = 0xC3; reset_cmd[6] = 0xFC; reset_cmd[7] = 0xC1; reset_cmd[8] = 0xEE; reset_cmd[9] = 0x50; reset_cmd[10] = 0x46;
             if (SerialVailedCheck() == 0)
                 return;
             try
             {
-                io.Write(get_cmd, 0, 11, WRITE_TIME_OUT);
+                io.Write(reset_cmd, 0, 11, WRITE_TIME_OUT);
                 param_reset_Control();
             }
             catch (Exception ex)
@@ -579,7 +579,7 @@ namespace tools
                     name[i] = buf[36 + i];
                 nameresult = Encoding.Default.GetString(name);
                 this.Invoke(
-                new EventHandler(delegate (object e, EventArgs i)
+                new EventHandler(delegate (object e, EventArgs args)
                 {
                     this.textBox_sn.Text = snresult;
                     this.textBox_band.Text = manuresult;
@@ -678,9 +678,9 @@ namespace tools
                 this.StripStatus_info.ForeColor = System.Drawing.Color.Red;
                 return;
             }
-            byte[] reset_cmd = new Byte[11];
-            reset_cmd[0] = 0x12; reset_cmd[1] = 0xB9; reset_cmd[2] = 0xA4; reset_cmd[3] = 0xB3; reset_cmd[4] = 0xCC;
-            reset_cmd[5] = 0xC3; reset_cmd[6] = 0xFC; reset_cmd[7] = 0xC1; reset_cmd[8] = 0xEE; reset_cmd[9] = 0x49; reset_cmd[10] = 0x57;
+            byte[] write_cmd = new Byte[11];
+            write_cmd[0] = 0x12; write_cmd[1] = 0xB9; write_cmd[2] = 0xA4; write_cmd[3] = 0xB3; write_cmd[4] = 0xCC;
+            write_cmd[5] = 0xC3; write_cmd[6] = 0xFC; write_cmd[7] = 0xC1; write_cmd[8] = 0xEE; write_cmd[9] = 0x49; write_cmd[10] = 0x57;
             UInt16 len;
             if (this.textBox_sn.Text != "")
             {
@@ -771,7 +771,7 @@ namespace tools
             buf[95] = (byte)((rd_cksum >> 8) & 0xFF);
             try
             {
-                io.Write(reset_cmd, 0, 11, WRITE_TIME_OUT);
+                io.Write(write_cmd, 0, 11, WRITE_TIME_OUT);
                 io.Write(buf, 0, 96, WRITE_TIME_OUT);
             }
             catch (Exception ex)
@@ -790,7 +790,7 @@ namespace tools
             if (SerialVailedCheck() == 0)
                 return;
             this.Invoke(
-            new EventHandler(delegate (object e, EventArgs i)
+            new EventHandler(delegate (object e, EventArgs args)
             {
                 this.button_write_inf.Enabled = false;
                 this.StripStatus_info.Text = Resources.write_info_start;
@@ -907,7 +907,7 @@ namespace tools
                 this.StripStatus_info.ForeColor = System.Drawing.Color.Red;
                 return;
             }
-            byte[] reset_cmd = { 0x12, 0xB9, 0xA4, 0xB3, 0xCC, 0xC3, 0xFC, 0xC1, 0xEE, 0x49, 0x57 };
+            byte[] write_cmd = { 0x12, 0xB9, 0xA4, 0xB3, 0xCC, 0xC3, 0xFC, 0xC1, 0xEE, 0x49, 0x57 };
             if (this.textBox_printer_sn.Text != "")
             {
                 /* SN: first 16 bytes at 4, the rest at 64 */
@@ -931,7 +931,7 @@ namespace tools
             buf[95] = (byte)((rd_cksum >> 8) & 0xFF);
             try
             {
-                io.Write(reset_cmd, 0, 11, WRITE_TIME_OUT);
+                io.Write(write_cmd, 0, 11, WRITE_TIME_OUT);
                 io.Write(buf, 0, 96, WRITE_TIME_OUT);
             }
             catch (Exception ex)

@@ -510,7 +510,7 @@ namespace tools
         private void CommCheckCrc16(byte[] input, byte[] output)
         {
             //定义select CRC16, 0~3 种类型
-            ushort[] ceil = new ushort[4] { 0xda, 0xde, 0xf5, 0xdb };
+            ushort[] crc_seeds = new ushort[4] { 0xda, 0xde, 0xf5, 0xdb };
             ushort sele, crc, input0, input1;
 
             //取I0~I3 ADD
@@ -520,7 +520,7 @@ namespace tools
             //select CRC16
             sele = (ushort)((input0 ^ input1) % 4);
 
-            sele = ceil[sele];
+            sele = crc_seeds[sele];
 
             crc = u16CRC_Calc16(sele, input, 0, 4);
 
@@ -588,8 +588,7 @@ namespace tools
             {
                 if (sys_op.port_open == "CLOSE" && EnumUsb != null)
                 {
-                    string usbname = EnumUsb[comboBox_usbenum.SelectedIndex];
-                    if (io.OpenUsb(usbname))
+                    if (io.OpenUsb(EnumUsb[comboBox_usbenum.SelectedIndex]))
                     {
                         WaitClosePortAction();
                         usb_connect_state = USB_CONNECT_PRINT_SUPPORT;                        

@@ -887,12 +887,12 @@ namespace tools
             System.Version Main_Version = new System.Version(Application.ProductVersion);
 
             string Version_Major = Main_Version.Major.ToString();
-            string Version_Build = Main_Version.Revision.ToString();
+            string Version_Revision = Main_Version.Revision.ToString();
 
             DateTime dt = System.IO.File.GetLastWriteTime(this.GetType().Assembly.Location);
             string date_fmt = String.Format("{0:yyyyMMdd}", dt);
             this.Text += " V" + Version_Major + "."
-                + Version_Build + "."+ date_fmt;
+                + Version_Revision + "."+ date_fmt;
 
             this.ShowAutoWinSize();
 
@@ -952,15 +952,15 @@ namespace tools
         /// </summary>
         bool jl_usb_mass_detect_power_on()
         {
-            UsbBootInfo jl = jl_usb_boot_mass_detect();
+            UsbBootInfo inf = jl_usb_boot_mass_detect();
 
-            if(jl.DriveLetter != null
-                && jl.FriendlyName != null)
+            if(inf.DriveLetter != null
+                && inf.FriendlyName != null)
             {
-                Console.WriteLine("update_state mass:{0}",jl.FriendlyName);
+                Console.WriteLine("update_state mass:{0}",inf.FriendlyName);
                 comboBox_usbenum.Items.Clear();
-                comboBox_usbenum.Items.Add(jl.FriendlyName);
-                usb_mass = jl.DriveLetter;
+                comboBox_usbenum.Items.Add(inf.FriendlyName);
+                usb_mass = inf.DriveLetter;
                 usb_connect_state = USB_CONNECT_MASS;
             }
             this.comboBox_usbenum.Enabled = false;

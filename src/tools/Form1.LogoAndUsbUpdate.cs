@@ -26,25 +26,25 @@ namespace tools
                         Console.WriteLine("cur Control is " + ctl.Name);
                         if(ctl is GroupBox)
                         {
-                            foreach(Control tbx in ctl.Controls)
+                            foreach(Control c_child in ctl.Controls)
                             {
-                                if ( tbx is TextBox)
+                                if ( c_child is TextBox)
                                 {
-                                    Console.WriteLine("cur GroupBox TextBox is " + tbx.Name);
-                                    ((TextBox)tbx).Text = "";
+                                    Console.WriteLine("cur GroupBox TextBox is " + c_child.Name);
+                                    ((TextBox)c_child).Text = "";
                                 }
-                                if ( tbx is ComboBox)
+                                if ( c_child is ComboBox)
                                 {
-                                    Console.WriteLine("cur GroupBox ComboBox is " + tbx.Name);
-                                    ((ComboBox)tbx).SelectedIndex = -1;
+                                    Console.WriteLine("cur GroupBox ComboBox is " + c_child.Name);
+                                    ((ComboBox)c_child).SelectedIndex = -1;
                                 }
-                                if ( tbx is Button)
+                                if ( c_child is Button)
                                 {
-                                    Console.WriteLine("cur GroupBox Button is " + tbx.Name);
+                                    Console.WriteLine("cur GroupBox Button is " + c_child.Name);
                                 }
-                                if( tbx is RadioButton)
+                                if( c_child is RadioButton)
                                 {
-                                    Console.WriteLine("cur GroupBox RadioButton is " + tbx.Name);
+                                    Console.WriteLine("cur GroupBox RadioButton is " + c_child.Name);
                                 }
                             }
                         }
@@ -198,29 +198,29 @@ namespace tools
             if(length > 0)
             {
                 int send_offset = 0;
-                int thick;
+                int send;
 
                 while(length > 0)
                 {
                     if(length > 512)
                     {
-                        thick = 512;
+                        send = 512;
                     }
                     else
                     {
-                        thick = length;
+                        send = length;
                     }
                     try
                     {
-                        io.Write(p0, send_offset, thick, WRITE_TIME_OUT);
+                        io.Write(p0, send_offset, send, WRITE_TIME_OUT);
                     }
                     catch (Exception err)
                     {
                       MessageBox.Show(err.Message);
                       return;
                     }
-                    send_offset += thick;
-                    length = length - thick;
+                    send_offset += send;
+                    length = length - send;
 
                     StripStatus_info.Text = "Logo(" + (Convert.ToUInt32(sendlen).ToString()) + "Bytes):" + (Convert.ToUInt32(send_offset).ToString()) + "/" + (Convert.ToUInt32(sendlen).ToString());
                     StripStatus_info.ForeColor = System.Drawing.Color.Black;
@@ -363,14 +363,14 @@ namespace tools
             openFileDialog_program.RestoreDirectory = true;
             if (openFileDialog_program.ShowDialog() == DialogResult.OK)
             {
-                string load_path = System.IO.Path.GetExtension(openFileDialog_program.FileName);
+                string file_ext = System.IO.Path.GetExtension(openFileDialog_program.FileName);
                 using (System.IO.Stream fs = openFileDialog_program.OpenFile())
                 {
                     sys_op.file_len = (UInt32)fs.Length;
                     fs.Read(sys_op.file_bin, 0, (int)sys_op.file_len);
                     fs.Close();
                 }
-                if (load_path == ".ufw")
+                if (file_ext == ".ufw")
                 {
                     byte[] vid = new byte[64];
                     byte[] pid = new byte[64];
@@ -406,20 +406,20 @@ namespace tools
                 {
                     UInt32 crc32_inf;
                     UInt32 flag_data = 0;
-                    UInt32 inf_len = 0;
+                    UInt32 rdcrc_inf = 0;
                     UInt32 crc_inf = 0;
                     flag_data = sys_op.file_bin[10] | ((UInt32)(sys_op.file_bin[11]) << 8) | ((UInt32)(sys_op.file_bin[12]) << 16) | ((UInt32)(sys_op.file_bin[13]) << 24);
-                    inf_len = sys_op.file_bin[14] | ((UInt32)(sys_op.file_bin[15]) << 8) | ((UInt32)(sys_op.file_bin[16]) << 16) | ((UInt32)(sys_op.file_bin[17]) << 24);
+                    rdcrc_inf = sys_op.file_bin[14] | ((UInt32)(sys_op.file_bin[15]) << 8) | ((UInt32)(sys_op.file_bin[16]) << 16) | ((UInt32)(sys_op.file_bin[17]) << 24);
                     crc_inf = 0xFFFFFFFF;
                     crc_inf = u16CRC_Calc16(0, sys_op.file_bin, (int)INF_OFFSET, (int)(sys_op.file_len - INF_OFFSET));
                     crc_inf ^= ((UInt32)(u16CRC_Calc16(0, Rand_Table_CopyRight, 0, 8))) << 16;
                     crc32_inf = 0;
                     crc32_inf = u16CRC_Calc16(0, sys_op.file_bin, (int)INF_OFFSET, (int)(sys_op.file_len - INF_OFFSET));
-                    Console.WriteLine("crc_inf:0x{0:X},rdcrc_inf:0x{1:X},crc_inf_old:0x{2:X}", crc32_inf, inf_len, crc_inf);
+                    Console.WriteLine("crc_inf:0x{0:X},rdcrc_inf:0x{1:X},crc_inf_old:0x{2:X}", crc32_inf, rdcrc_inf, crc_inf);
                     
-                    Console.WriteLine("crc_inf:0x{0:X},rdcrc_inf:0x{1:X},crc_inf_old:0x{2:X}", crc32_inf, inf_len, crc_inf);
+                    Console.WriteLine("crc_inf:0x{0:X},rdcrc_inf:0x{1:X},crc_inf_old:0x{2:X}", crc32_inf, rdcrc_inf, crc_inf);
                     Console.WriteLine("read flag:0x{0:X},need flag:0x{1:X},need bt flag:0x{2:X}", flag_data, TAG_FLAG_DATA, BT_TAG_FLAG_DATA);
-                    if ((inf_len == crc32_inf || inf_len == crc_inf) && (flag_data == TAG_FLAG_DATA || flag_data == BT_TAG_FLAG_DATA))
+                    if ((rdcrc_inf == crc32_inf || rdcrc_inf == crc_inf) && (flag_data == TAG_FLAG_DATA || flag_data == BT_TAG_FLAG_DATA))
                     {
                         this.textBox_usb.Text = this.openFileDialog_program.FileName;
                         StripStatus_info.Text = tools.Properties.Resources.open_program_file_ok;
@@ -521,9 +521,7 @@ namespace tools
             {
                 if (this.textBox_usb.Text != "")
                 {
-                    string rd_name;
-                    rd_name = this.textBox_usb.Text;
-                    System.IO.Stream fs = new System.IO.FileStream(rd_name, System.IO.FileMode.Open);
+                    System.IO.Stream fs = new System.IO.FileStream(this.textBox_usb.Text, System.IO.FileMode.Open);
                     StripStatus_info.Text = "Load Send File";
                     StripStatus_info.ForeColor = System.Drawing.Color.Black;
                     sys_op.file_len = (UInt32)fs.Length;
@@ -636,13 +634,13 @@ namespace tools
                     crc32 |= ((UInt32)(u16CRC_Calc16(0, Rand_Table_CopyRight, 0, 8))) << 16;
                     Console.WriteLine("crc:0x{0:X},rdcrc:0x{1:X}", crc32, rdcrc32);
                     crc32_inf = 0;
-                    UInt32 inf_len = 0;
+                    UInt32 rdcrc_inf = 0;
                     flag_data = sys_op.file_bin[10] | ((UInt32)(sys_op.file_bin[11]) << 8) | ((UInt32)(sys_op.file_bin[12]) << 16) | ((UInt32)(sys_op.file_bin[13]) << 24);
-                    inf_len = sys_op.file_bin[14] | ((UInt32)(sys_op.file_bin[15]) << 8) | ((UInt32)(sys_op.file_bin[16]) << 16) | ((UInt32)(sys_op.file_bin[17]) << 24);
+                    rdcrc_inf = sys_op.file_bin[14] | ((UInt32)(sys_op.file_bin[15]) << 8) | ((UInt32)(sys_op.file_bin[16]) << 16) | ((UInt32)(sys_op.file_bin[17]) << 24);
                     crc32_inf = u16CRC_Calc16(0, sys_op.file_bin, (int)INF_OFFSET, (int)(sys_op.file_len - INF_OFFSET));
                     crc32_inf ^= ((UInt32)(u16CRC_Calc16(0, Rand_Table_CopyRight, 0, 8))) << 16;
-                    Console.WriteLine("crc_inf:0x{0:X},rdcrc_inf:0x{1:X}", crc32_inf, inf_len);
-                    if ((crc32 == rdcrc32) && (flag == TAG_FLAG_DATA) && (crc32_inf == inf_len) && (flag_data == TAG_FLAG_DATA))
+                    Console.WriteLine("crc_inf:0x{0:X},rdcrc_inf:0x{1:X}", crc32_inf, rdcrc_inf);
+                    if ((crc32 == rdcrc32) && (flag == TAG_FLAG_DATA) && (crc32_inf == rdcrc_inf) && (flag_data == TAG_FLAG_DATA))
                     {
                         this.textBox_program.Text = this.openFileDialog_program.FileName;
                         StripStatus_info.Text = tools.Properties.Resources.open_program_file_ok;

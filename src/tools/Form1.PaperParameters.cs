@@ -104,8 +104,8 @@ namespace tools
                     if (cksum_tag == cksum_cal && payload_buf.Length >= 2
                         && (payload_buf[0] | (payload_buf[1] << 8)) < comboBox_param_papertype.Items.Count)
                     {
-                        ushort papertype_iter = (ushort)(payload_buf[0] | (ushort)(payload_buf[1] << 8));
-                        comboBox_param_papertype.SelectedIndex = papertype_iter;
+                        ushort index = (ushort)(payload_buf[0] | (ushort)(payload_buf[1] << 8));
+                        comboBox_param_papertype.SelectedIndex = index;
                         sys_op.mode = "";
                         StripStatus_info.Text = Properties.Resources.read_param_ok;
                         StripStatus_info.ForeColor = Color.Green;                       
@@ -225,8 +225,8 @@ namespace tools
                     if (cksum_tag == cksum_cal && payload_buf.Length >= 2
                         && (payload_buf[0] | (payload_buf[1] << 8)) < comboBox_bm_setting.Items.Count)
                     {
-                        ushort papertype_iter = (ushort)(payload_buf[0] | (ushort)(payload_buf[1] << 8));
-                        comboBox_bm_setting.SelectedIndex = papertype_iter;
+                        ushort index = (ushort)(payload_buf[0] | (ushort)(payload_buf[1] << 8));
+                        comboBox_bm_setting.SelectedIndex = index;
                         sys_op.mode = "";
                         StripStatus_info.Text = Properties.Resources.read_param_ok;
                         StripStatus_info.ForeColor = Color.Green;
@@ -347,8 +347,8 @@ namespace tools
                     if (cksum_tag == cksum_cal && payload_buf.Length >= 2
                         && (payload_buf[0] | (payload_buf[1] << 8)) < comboBox_param_Excessive_Top_Margin.Items.Count)
                     {
-                        ushort papertype_iter = (ushort)(payload_buf[0] | (ushort)(payload_buf[1] << 8));
-                        comboBox_param_Excessive_Top_Margin.SelectedIndex = papertype_iter;
+                        ushort index = (ushort)(payload_buf[0] | (ushort)(payload_buf[1] << 8));
+                        comboBox_param_Excessive_Top_Margin.SelectedIndex = index;
                         sys_op.mode = "";
                         StripStatus_info.Text = Properties.Resources.read_param_ok;
                         StripStatus_info.ForeColor = Color.Green;
@@ -470,8 +470,8 @@ namespace tools
                     if (cksum_tag == cksum_cal && payload_buf.Length >= 2
                         && (payload_buf[0] | (payload_buf[1] << 8)) < comboBox_param_Excessive_Bottom_Margin.Items.Count)
                     {
-                        ushort papertype_iter = (ushort)(payload_buf[0] | (ushort)(payload_buf[1] << 8));
-                        comboBox_param_Excessive_Bottom_Margin.SelectedIndex = papertype_iter;
+                        ushort index = (ushort)(payload_buf[0] | (ushort)(payload_buf[1] << 8));
+                        comboBox_param_Excessive_Bottom_Margin.SelectedIndex = index;
                         sys_op.mode = "";
                         StripStatus_info.Text = Properties.Resources.read_param_ok;
                         StripStatus_info.ForeColor = Color.Green;
@@ -592,8 +592,8 @@ namespace tools
                     if (cksum_tag == cksum_cal && payload_buf.Length >= 2
                         && (payload_buf[0] | (payload_buf[1] << 8)) < comboBox_param_Barcode_Height.Items.Count)
                     {
-                        ushort papertype_iter = (ushort)(payload_buf[0] | (ushort)(payload_buf[1] << 8));
-                        comboBox_param_Barcode_Height.SelectedIndex = papertype_iter;
+                        ushort index = (ushort)(payload_buf[0] | (ushort)(payload_buf[1] << 8));
+                        comboBox_param_Barcode_Height.SelectedIndex = index;
                         sys_op.mode = "";
                         StripStatus_info.Text = Properties.Resources.read_param_ok;
                         StripStatus_info.ForeColor = Color.Green;
@@ -713,8 +713,8 @@ namespace tools
                     if (cksum_tag == cksum_cal && payload_buf.Length >= 2
                         && (payload_buf[0] | (payload_buf[1] << 8)) < comboBox_param_Line_Spacing.Items.Count)
                     {
-                        ushort papertype_iter = (ushort)(payload_buf[0] | (ushort)(payload_buf[1] << 8));
-                        comboBox_param_Line_Spacing.SelectedIndex = papertype_iter;
+                        ushort index = (ushort)(payload_buf[0] | (ushort)(payload_buf[1] << 8));
+                        comboBox_param_Line_Spacing.SelectedIndex = index;
                         sys_op.mode = "";
                         StripStatus_info.Text = Properties.Resources.read_param_ok;
                         StripStatus_info.ForeColor = Color.Green;
@@ -834,8 +834,8 @@ namespace tools
                     if (cksum_tag == cksum_cal && payload_buf.Length >= 2
                         && (payload_buf[0] | (payload_buf[1] << 8)) < comboBox_Param_Line_Feeds.Items.Count)
                     {
-                        ushort papertype_iter = (ushort)(payload_buf[0] | (ushort)(payload_buf[1] << 8));
-                        comboBox_Param_Line_Feeds.SelectedIndex = papertype_iter;
+                        ushort index = (ushort)(payload_buf[0] | (ushort)(payload_buf[1] << 8));
+                        comboBox_Param_Line_Feeds.SelectedIndex = index;
                         sys_op.mode = "";
                         StripStatus_info.Text = Properties.Resources.read_param_ok;
                         StripStatus_info.ForeColor = Color.Green;
@@ -1090,17 +1090,15 @@ namespace tools
 
             if (PublicMethod.Method.if_contains_0d0a(param, param.Length) && (len > 0))
             {
-                int paralen;
-                int iter;
+                int express_mode_val;
                 int mode_index;
-                paralen = param.Length;
                 {
-                    PublicMethod.Method.format_para_anscii(param, paralen);
-                    iter = int.Parse(Encoding.ASCII.GetString(param).Trim('\0'));
-                    mode_index = ParamApp.ExpressTranMap.GarvanexAppToDrasafenExpress(iter);
+                    PublicMethod.Method.format_para_anscii(param, param.Length);
+                    express_mode_val = int.Parse(Encoding.ASCII.GetString(param).Trim('\0'));
+                    mode_index = ParamApp.ExpressTranMap.GarvanexAppToDrasafenExpress(express_mode_val);
 
                     comboBox_express_mode.SelectedIndex = mode_index;
-                    System.Console.WriteLine("read express_mode:{0},{1}", iter, mode_index);
+                    System.Console.WriteLine("read express_mode:{0},{1}", express_mode_val, mode_index);
                     ShowStatusMessage(Properties.Resources.read_express_mode_ok, Color.FromArgb(0x00, 0x80, 0x00));
                 }
             }

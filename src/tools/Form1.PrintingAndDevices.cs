@@ -751,8 +751,7 @@ namespace tools
                 {
 
                     int serial_detect_exist = 0;
-                    string[] temp_ports = SerialPort.GetPortNames();
-                    foreach (string s in temp_ports)
+                    foreach (string s in SerialPort.GetPortNames())
                     {
                         Console.WriteLine("Port '" + s + "' in.");
                         if (sys_op.open_name == s)

@@ -375,12 +375,12 @@ namespace tools
                     if (true_cksum == cksum)
                     {
                         UInt32 dpi;
-                        Int16 tear_offset;
+                        Int16 print_offset_dots;
                         float print_offset;
 
                         dpi = (data[0] | ((UInt32)data[1] << 8));
-                        tear_offset = unchecked((Int16)(data[2] | (data[3] << 8)));
-                        print_offset = (float)(25.4 * tear_offset / dpi);
+                        print_offset_dots = unchecked((Int16)(data[2] | (data[3] << 8)));
+                        print_offset = (float)(25.4 * print_offset_dots / dpi);
                         textBox_dpi.Text = dpi.ToString();
                         textBox_print_offset.Text = print_offset.ToString("0.0");
                         sys_op.mode = "";
@@ -469,7 +469,7 @@ namespace tools
                     if (true_cksum == cksum)
                     {
                         UInt32 dpi;
-                        Int16 tear_offset = 0;
+                        Int16 print_offset_dots = 0;
                         float print_offset = 0;
                         dpi = (data[0] | ((UInt32)data[1] << 8));
 
@@ -485,11 +485,11 @@ namespace tools
                             StripStatus_info.ForeColor = Color.Red;
                             return;
                         }
-                        tear_offset = (Int16)(print_offset * dpi / 25.4);
+                        print_offset_dots = (Int16)(print_offset * dpi / 25.4);
 
                         byte[] buf = { 0x12, 0xB9, 0xA4, 0xB3, 0xCC, 0xC3, 0xFC, 0xC1, 0xEE, 0x50, 0x55, 0x01, 0x02, 0x00, 0x00 };
-                        buf[13] = (byte)(tear_offset & 0xff);
-                        buf[14] = (byte)((tear_offset >> 8) & 0xff);
+                        buf[13] = (byte)(print_offset_dots & 0xff);
+                        buf[14] = (byte)((print_offset_dots >> 8) & 0xff);
                         try
                         {
                             io.Write(buf, 0, buf.Length, WRITE_TIME_OUT);
@@ -580,13 +580,13 @@ namespace tools
                     {
                         UInt32 dpi;
                         Int16 tear_offset;
-                        float print_offset;
+                        float tear_offset_mm;
 
                         dpi = (data[0] | ((UInt32)data[1] << 8));
                         tear_offset = unchecked((Int16)(data[2] | (data[3] << 8)));
-                        print_offset = (float)(25.4 * tear_offset / dpi);
+                        tear_offset_mm = (float)(25.4 * tear_offset / dpi);
                         textBox_dpi.Text = dpi.ToString();
-                        textBox_tear_offset.Text = print_offset.ToString("0.0");
+                        textBox_tear_offset.Text = tear_offset_mm.ToString("0.0");
                         sys_op.mode = "";
 
                         StripStatus_info.Text = Properties.Resources.read_param_ok;
@@ -674,7 +674,7 @@ namespace tools
                     {
                         UInt32 dpi;
                         Int16 tear_offset = 0;
-                        float print_offset = 0;
+                        float tear_offset_mm = 0;
                         dpi = (data[0] | ((UInt32)data[1] << 8));
 
                         textBox_dpi.Text = dpi.ToString();
@@ -683,13 +683,13 @@ namespace tools
                         StripStatus_info.Text = Properties.Resources.read_param_ok;
                         StripStatus_info.ForeColor = Color.Green;
 
-                        if (!float.TryParse(textBox_tear_offset.Text, out print_offset))
+                        if (!float.TryParse(textBox_tear_offset.Text, out tear_offset_mm))
                         {
                             StripStatus_info.Text = Properties.Resources.write_param_err;
                             StripStatus_info.ForeColor = Color.Red;
                             return;
                         }
-                        tear_offset = (Int16)(print_offset * dpi / 25.4);
+                        tear_offset = (Int16)(tear_offset_mm * dpi / 25.4);
 
                         byte[] buf = { 0x12, 0xB9, 0xA4, 0xB3, 0xCC, 0xC3, 0xFC, 0xC1, 0xEE, 0x50, 0x55, 0x02, 0x02, 0x00, 0x00 };
                         buf[13] = (byte)(tear_offset & 0xff);

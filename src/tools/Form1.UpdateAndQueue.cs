@@ -297,7 +297,7 @@ namespace tools
             if (openFileDialog_program.ShowDialog() == DialogResult.OK)
             {
                 //handle open file call;
-                uint file_check_len = 0;
+                uint rdcrc = 0;
                 using (Stream file_stream = openFileDialog_program.OpenFile())
                 {
                     sys_op.file_len = (uint)file_stream.Length;
@@ -315,35 +315,35 @@ namespace tools
                     tag_flag |= (uint)((sys_op.file_bin[0x42D] << 24) & 0xff000000);
                     Console.WriteLine("flag:0x{0:x}", tag_flag);
                     Console.WriteLine("len:0x{0:x}", sys_op.file_len);
-                    file_check_len = (uint)(sys_op.file_bin[0x432] & 0xff);
-                    file_check_len |= (uint)((sys_op.file_bin[0x433] << 8) & 0xff00);
+                    rdcrc = (uint)(sys_op.file_bin[0x432] & 0xff);
+                    rdcrc |= (uint)((sys_op.file_bin[0x433] << 8) & 0xff00);
 
-                    file_check_len |= (uint)((sys_op.file_bin[0x434] << 16) & 0xff0000);
-                    file_check_len |= (uint)((sys_op.file_bin[0x435] << 24) & 0xff000000);
+                    rdcrc |= (uint)((sys_op.file_bin[0x434] << 16) & 0xff0000);
+                    rdcrc |= (uint)((sys_op.file_bin[0x435] << 24) & 0xff000000);
                     crc = 0xffffffff;
                     crc = u16CRC_Calc16(0, sys_op.file_bin, (int)INF_OFFSET, 0x400);
                     crc ^= u16CRC_Calc16(0, sys_op.file_bin, 0x43A, (int)sys_op.file_len - 0x43A);
                     crc |= (uint)((u16CRC_Calc16(0, this.Rand_Table_CopyRight, 0, 8) << 16));
-                    Console.WriteLine("crc:0x{0:X},rdcrc:0x{1:X}", crc, file_check_len);
+                    Console.WriteLine("crc:0x{0:X},rdcrc:0x{1:X}", crc, rdcrc);
                     pcrc = 0xffffffff;
                     pcrc = u16CRC_Calc16(0, sys_op.file_bin, (int)INF_OFFSET, (int)sys_op.file_len - (int)INF_OFFSET);
                     uint ptag_flag = 0;
-                    uint pfile_check_len = 0;
+                    uint rdcrc_inf = 0;
                     ptag_flag = (uint)(sys_op.file_bin[0x0A] & 0xff);
                     ptag_flag |= (uint)((sys_op.file_bin[0x0B] << 8) & 0xff00);
                     ptag_flag |= (uint)((sys_op.file_bin[0x0C] << 16) & 0xff0000);
                     ptag_flag |= (uint)((sys_op.file_bin[0x0D] << 24) & 0xff000000);
-                    pfile_check_len = (uint)(sys_op.file_bin[0x0E] & 0xff);
-                    pfile_check_len |= (uint)((sys_op.file_bin[0x0F] << 8) & 0xff00);
+                    rdcrc_inf = (uint)(sys_op.file_bin[0x0E] & 0xff);
+                    rdcrc_inf |= (uint)((sys_op.file_bin[0x0F] << 8) & 0xff00);
 
-                    pfile_check_len |= (uint)((sys_op.file_bin[0x10] << 16) & 0xff0000);
-                    pfile_check_len |= (uint)((sys_op.file_bin[0x11] << 24) & 0xff000000);
+                    rdcrc_inf |= (uint)((sys_op.file_bin[0x10] << 16) & 0xff0000);
+                    rdcrc_inf |= (uint)((sys_op.file_bin[0x11] << 24) & 0xff000000);
 
                     pcrc ^= (uint)((u16CRC_Calc16(0, this.Rand_Table_CopyRight, 0, 8) << 16));
-                    Console.WriteLine("crc_inf:0x{0:X},rdcrc_inf:0x{1:X}", pcrc, pfile_check_len);
+                    Console.WriteLine("crc_inf:0x{0:X},rdcrc_inf:0x{1:X}", pcrc, rdcrc_inf);
 
 
-                    if ((file_check_len == crc) && (tag_flag == TAG_FLAG_DATA) && (pfile_check_len == pcrc) && (ptag_flag == TAG_FLAG_DATA))
+                    if ((rdcrc == crc) && (tag_flag == TAG_FLAG_DATA) && (rdcrc_inf == pcrc) && (ptag_flag == TAG_FLAG_DATA))
                     {
                         textBox_factory_program.Text = openFileDialog_program.FileName;
                         StripStatus_info.Text = "Open Program File OK";

@@ -597,7 +597,7 @@ namespace tools
             //依次发送每个bitmap数据
             for (int n = 0; n < bitmap_number; n++)
             {
-                int pos, total;
+                int size, total;
                 Bitmap src;
                 try
                 {
@@ -611,7 +611,7 @@ namespace tools
                 byte[] tx_buf = new byte[4];
                 ushort rowsize = (ushort)((src.Width + 31) / 32 * 4);
                 ushort height = (ushort)((src.Height + 7) / 8);
-                total = pos = (src.Height + 7) / 8 * ((src.Width + 31) / 32 * 4 * 8);
+                total = size = (src.Height + 7) / 8 * ((src.Width + 31) / 32 * 4 * 8);
 
                 tx_buf[0] = (byte)rowsize;
                 tx_buf[1] = (byte)(rowsize >> 8);
@@ -657,7 +657,7 @@ namespace tools
                         }
                         index += send;
                         total -= send;
-                        StripStatus_info.Text = "Picture " + Convert.ToUInt32(1 + n) + "(" + Convert.ToUInt32(pos) + "Bytes):" + Convert.ToUInt32(index) + "/" + Convert.ToUInt32(pos);
+                        StripStatus_info.Text = "Picture " + Convert.ToUInt32(1 + n) + "(" + Convert.ToUInt32(size) + "Bytes):" + Convert.ToUInt32(index) + "/" + Convert.ToUInt32(size);
                         StripStatus_info.ForeColor = Color.Black;
 
                         Delay(1000);

@@ -542,9 +542,9 @@ namespace tools {
 			data[p++] = 0x00;
 			data[p++] = 0x31;
 			data[p++] = 0x43;
-			int a_temp;
-			if (Int32.TryParse(this.comboBox_qrcode_size.Text, out a_temp)) {
-				data[p++] = (byte)(a_temp & 0x00ff);
+			int qr_size;
+			if (Int32.TryParse(this.comboBox_qrcode_size.Text, out qr_size)) {
+				data[p++] = (byte)(qr_size & 0x00ff);
 			}
 			else {
 				data[p++] = 0x05;
