@@ -4,7 +4,6 @@
  */
 using System.Collections.Generic;
 using JL_UsbBootDetectorApi;
-using JL_UsbBootDetectorApi;
 
 namespace JL_UsbBootDetectorApi
 {
